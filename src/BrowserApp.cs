@@ -1,0 +1,8 @@
+using Xilium.CefGlue;
+
+/// <summary>
+/// Overrides nothing, so every CefApp default applies.
+/// </summary>
+sealed class BrowserApp : CefApp
+{
+}

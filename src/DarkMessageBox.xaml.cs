@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using App.Profiles;
+
+/// <summary>
+/// Custom version of MessageBox with heavy restyling of the control
+/// </summary>
+sealed class MessageDialogs
+{
+    /// <summary>
+    /// Displays a Message with Text in the Body and an OK button
+    /// </summary>
+    static public MessageBoxResult ShowMessage(string MessageBoxText)
+    {
+        // An empty title and a single OK button.
+        return ShowMessageWithButtons(MessageBoxText, string.Empty, MessageBoxButton.OK);
+    }
+
+    /// <summary>
+    /// Displays a Message with Text in the Body, custom Title, and an OK button
+    /// </summary>
+    static public MessageBoxResult ShowMessageWithTitle(string MessageBoxText, string Title)
+    {
+        return ShowMessageWithButtons(MessageBoxText, Title, MessageBoxButton.OK);
+    }
+
+    /// <summary>
+    /// Display a Message with Text in the body, custom title, and custom button assortment
+    /// </summary> 
+    static public MessageBoxResult ShowMessageWithButtons(string MessageBoxText, string Title, MessageBoxButton SelectButtons)
+    {
+        // The button captions default to OK and Cancel.
+        return ShowMessageWithButtonLabels(MessageBoxText, Title, SelectButtons, "OK", "Cancel");
+    }
+
+    /// <summary>
+    /// Display a Message with Text in body, custom title,
+    /// and variable number of buttons (currently limited to 1 or 2)
+    /// </summary>
+    static public MessageBoxResult ShowMessageWithButtonLabels(string MessageBoxText, string Title, MessageBoxButton SelectButtons, string OKButton1, string OKButton2)
+    {
+        // The two extra buttons are captioned Copy and Stack.
+        return ShowCustomMessage(MessageBoxText, Title, SelectButtons, OKButton1, OKButton2, "Copy", "Stack");
+    }
+
+    /// <summary>
+    /// Display a Message with Text in body, custom title,
+    /// and variable number of buttons (currently limited to 1 or 2)
+    /// </summary> 
+    static public MessageBoxResult ShowCustomMessage(string MessageBoxText, string Title, MessageBoxButton SelectButtons, string OKButton1, string OKButton2, string OKButton3, string OKButton4)
+    {
+        // Local variables so we can do instance-based dispatching when necessary.
+        string private_MessageBoxText = MessageBoxText;
+        string private_Title = Title;
+        MessageBoxButton private_SelectButtons = SelectButtons;
+        string private_OKButton1 = OKButton1;
+        string private_OKButton2 = OKButton2;
+        string private_OKButton3 = OKButton3;
+        string private_OKButton4 = OKButton4;
+
+        // On the UI thread the dialog is shown directly. From any other thread it is marshalled
+        // over, and the caller blocks until the dialog closes.
+        if (Application.Current.Dispatcher.CheckAccess())
+        {
+            // UI thread, just render.
+
+            MessageBoxResult result = MessageBoxResult.None;
+
+            MessageBoxModel msgToDisplay = new MessageBoxModel(private_MessageBoxText, private_Title, private_SelectButtons);
+            MessageWindow dmb = new MessageWindow(msgToDisplay);
+
+            // Make sure the dialog appears over the main window.
+            dmb.Owner = Application.Current.MainWindow;
+            // The dialog is as wide as the main window.
+            dmb.Width = Application.Current.MainWindow.Width;
+
+            dmb.SetButtons(private_SelectButtons);
+            dmb.OK1.Content = private_OKButton1;
+            dmb.OK2.Content = private_OKButton2;
+            dmb.CopyLog.Content = private_OKButton3;
+            dmb.StackTrace.Content = private_OKButton4;
+
+            dmb.ShowDialog();
+            result = dmb.GetResult();
+
+            // Return dialog results.
+            return result;
+        }
+        else
+        {
+            // Not UI thread, must dispatch to its thread then return the value.
+            MessageBoxResult result = MessageBoxResult.None;
+            // Invoke is synchronous, so result is assigned inside the lambda before it is returned
+            // below.
+            Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(
+                () =>
+                {
+                    MessageBoxModel msgToDisplay = new MessageBoxModel(private_MessageBoxText, private_Title, private_SelectButtons);
+                    MessageWindow dmb = new MessageWindow(msgToDisplay);
+
+                    // Make sure the dialog appears over the main window.
+                    dmb.Owner = Application.Current.MainWindow;
+                    dmb.Width = Application.Current.MainWindow.Width;
+
+                    dmb.SetButtons(private_SelectButtons);
+                    dmb.OK1.Content = private_OKButton1;
+                    dmb.OK2.Content = private_OKButton2;
+                    dmb.CopyLog.Content = private_OKButton3;
+                    dmb.StackTrace.Content = private_OKButton4;
+
+                    dmb.ShowDialog();
+                    result = dmb.GetResult();
+                }));
+
+            // Return dialog results.
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// Create MessageBox string entry for user's name for uploading a workout.
+    /// </summary>
+    static public string PromptForText()
+    {
+
+        // Runs on the calling thread without dispatching, so it must be called from the UI thread.
+        string result = string.Empty;
+
+        // Get author name
+        MessageBoxModel msgToDisplay = new MessageBoxModel(
+            "Enter a workout author's name" + Environment.NewLine + "(or enter your account email during upload)"
+            , "Set Workout Author", MessageBoxButton.OK);
+
+        MessageWindow dmb = new MessageWindow(msgToDisplay);
+
+        // Make sure the dialog appears over the main window.
+        dmb.Owner = Application.Current.MainWindow;
+        dmb.Width = Application.Current.MainWindow.Width;
+
+        // The input box is made visible only in this dialog, and the two buttons are captioned Set
+        // and Cancel.
+        dmb.SetButtons(MessageBoxButton.OKCancel);
+        dmb.InputBox.Visibility = Visibility.Visible;
+        dmb.OK1.Content = "Set";
+        dmb.OK2.Content = "Cancel";
+        dmb.ShowDialog();
+
+        result = dmb.GetInputBoxValue();
+
+        // A cancelled dialog returns the text "Cancel", whatever was typed.
+        if (dmb.GetResult() == MessageBoxResult.Cancel)
+        {
+            result = "Cancel";
+        }
+
+        // A null input value is returned as an empty string.
+        if (result == null)
+        {
+            result = string.Empty;
+        }
+
+        return result;
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// A struct, so changing Index on a copy leaves the original unchanged.
+/// </summary>
+internal struct PendingItem
+{
+    public ItemEntry Item;
+    public int Index;
+}
