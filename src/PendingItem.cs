@@ -3,6 +3,6 @@
 /// </summary>
 internal struct PendingItem
 {
-    public ItemEntry Item;
+    public PointerKind Item;
     public int Index;
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// The object a ValueBinding points at.
+/// </summary>
+sealed class BindingTarget
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// One level of type indirection, as TypeModifiers records it.
+/// </summary>
+internal enum PointerKind
+{
+    Array,
+    ByRef,
+    Pointer
+}

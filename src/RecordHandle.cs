@@ -1,0 +1,6 @@
+/// <summary>
+/// The record a Revision belongs to.
+/// </summary>
+internal sealed class RecordHandle
+{
+}
