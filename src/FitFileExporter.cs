@@ -19,7 +19,7 @@ public sealed class FitFileExporter
 	}
 	public static void WriteFitFile(string fileName,DateTime startTime,List<DisplayDataBase> dataPoints,string subFolder,double calories)
 	{
-		Logger.AppLogger.Log(StringResources.DecodeString(-2144487088));
+		AppLogger.Log(StringResources.DecodeString(-2144487088));
 		RecordMesg record;
 		Dynastream.Fit.DateTime lastTimestamp;
 		Dynastream.Fit.DateTime lapStart;
@@ -50,7 +50,7 @@ public sealed class FitFileExporter
 		lapStart=new Dynastream.Fit.DateTime(0u);
 		accumulatedDistance=0f;
 		distance=0f;
-		Logger.AppLogger.Log(StringResources.DecodeString(-2144487058));
+		AppLogger.Log(StringResources.DecodeString(-2144487058));
 		lapIndex=1;
 		foreach(DisplayDataBase dataPoint in dataPoints){
 			// Points at zero or negative elapsed time are skipped completely.
@@ -141,7 +141,7 @@ public sealed class FitFileExporter
 				}
 			}
 		}
-		Logger.AppLogger.Log(StringResources.DecodeString(-2144487157));
+		AppLogger.Log(StringResources.DecodeString(-2144487157));
 		// Writes the last buffered record, which the loop never flushes.
 		encoder.Write(record);
 		Dynastream.Fit.DateTime sessionStart=new  Dynastream.Fit.DateTime(startTime.ToUniversalTime());
@@ -156,7 +156,7 @@ public sealed class FitFileExporter
 		if(endStamp==0){
 			totalElapsed=0;
 		}
-		Logger.AppLogger.Log(StringResources.DecodeString(-2144487127));
+		AppLogger.Log(StringResources.DecodeString(-2144487127));
 		SessionMesg session;
 		LapMesg finalLap;
 		session=new SessionMesg();
@@ -178,7 +178,7 @@ public sealed class FitFileExporter
 		finalLap.SetEventType(EventType.Stop);
 		finalLap.SetLapTrigger(LapTrigger.SessionEnd);
 		session.SetTotalDistance(distance);
-		Logger.AppLogger.Log(StringResources.DecodeString(-2144486959));
+		AppLogger.Log(StringResources.DecodeString(-2144486959));
 		double unusedFirst,unusedFourth,unusedSeventh;
 		double maxPower,avgPower,maxCadence,avgCadence,maxSpeed,avgSpeed,minHeartRate,maxHeartRate,avgHeartRate;
 		PowerStatistics.CalculateDisplayStatistics(dataPoints,out unusedFirst,out maxPower,out avgPower,out unusedFourth,out maxCadence,out avgCadence,out unusedSeventh,out maxSpeed,out avgSpeed,out minHeartRate,out maxHeartRate,out avgHeartRate);
@@ -216,9 +216,9 @@ public sealed class FitFileExporter
 			double joules=wattHours*3.6*1000.0;
 			session.SetTotalWork(Convert.ToUInt32(joules));
 		}catch(Exception ex){
-			Logger.AppLogger.Log(StringResources.DecodeString(-2144486928)+ex.Message);
+			AppLogger.Log(StringResources.DecodeString(-2144486928)+ex.Message);
 		}
-		Logger.AppLogger.Log(StringResources.DecodeString(-2144486987));
+		AppLogger.Log(StringResources.DecodeString(-2144486987));
 		if(calories>=0 && calories<65535){
 			session.SetTotalCalories(Convert.ToUInt16(calories));
 		}
@@ -230,7 +230,7 @@ public sealed class FitFileExporter
 		session.SetNumLaps(lapIndex);
 		session.SetFirstLapIndex(1);
 		encoder.Write(session);
-		Logger.AppLogger.Log(StringResources.DecodeString(-2144487340));
+		AppLogger.Log(StringResources.DecodeString(-2144487340));
 		ActivityMesg activity=new ActivityMesg();
 		activity.SetTimestamp(lastTimestamp);
 		activity.SetNumSessions(1);
@@ -243,6 +243,6 @@ public sealed class FitFileExporter
 		encoder.Close();
 		stream.Close();
 		stopwatch.Stop();
-		Logger.AppLogger.Log(StringResources.DecodeString(-2144487297)+stopwatch.ElapsedMilliseconds+StringResources.DecodeString(-2144487397));
+		AppLogger.Log(StringResources.DecodeString(-2144487297)+stopwatch.ElapsedMilliseconds+StringResources.DecodeString(-2144487397));
 	}
 }

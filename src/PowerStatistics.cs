@@ -207,8 +207,9 @@ internal sealed partial class PowerStatistics
         {
             measurementsInTargetTimeFrame.Add(measurement);
 
-            // If we have too much time, please remove the front...
-            while (measurementsInTargetTimeFrame.Last().ElapsedMinutes - measurementsInTargetTimeFrame.First().ElapsedMinutes > lengthOfMaxPowerIntervalInSeconds / 60.0 &&
+            // If we have too much time, please remove the front... (a microsecond of slack keeps
+            // a window of exactly the length from being cut by rounding of the minute values)
+            while (measurementsInTargetTimeFrame.Last().ElapsedMinutes - measurementsInTargetTimeFrame.First().ElapsedMinutes > (lengthOfMaxPowerIntervalInSeconds + 1e-6) / 60.0 &&
                    measurementsInTargetTimeFrame.Count > 0)
             {
                 measurementsInTargetTimeFrame.RemoveAt(0);

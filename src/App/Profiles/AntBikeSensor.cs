@@ -130,7 +130,7 @@ namespace App.Profiles
         {
             InitializeAntNetwork();
 
-            AppLogger.Debug("Generic powermeter searching on" + DeviceId);
+            AppLogger.Log("Generic powermeter searching on" + DeviceId);
 
             ChannelConfig config = new ChannelConfig();
             config.ChannelType = ANT_Managed_Library.ANT_ReferenceLibrary.ChannelType.BASE_Slave_Receive_0x00;

@@ -128,7 +128,7 @@ namespace App.Profiles
         {
             InitializeAntNetwork();
 
-            AppLogger.LogMessage(StringResources.DecodeString(-2144481189) + this.DeviceId);
+            AppLogger.Log(StringResources.DecodeString(-2144481189) + this.DeviceId);
 
             ChannelSettings = new ChannelConfig()
             {

@@ -8,6 +8,7 @@ using System.Windows.Media;
 using Visiblox.Charts;
 using VelvaVo;
 using VelvaVo.Core.Sensors.DisplayData;
+using VelvaVo.Core.UserProfiles;
 
 namespace App.Profiles
 {
@@ -1193,11 +1194,11 @@ namespace App.Profiles
                 lock (HeartRateHistory)
                 {
                     // Statistics cover only the visible X range of the chart.
-                    HeartRateHistory.CalculateStatistics((Double)chart.XAxis.ActualRange.EffectiveMinimum, (Double)chart.XAxis.ActualRange.EffectiveMaximum, ref minHeartRate, ref maxHeartRate, ref averageHeartRate, ref duration);
+                    HeartRateHistory.CalculateStatistics((Double)chart.XAxis.ActualRange.EffectiveMinimum, (Double)chart.XAxis.ActualRange.EffectiveMaximum, out minHeartRate, out maxHeartRate, out averageHeartRate, out duration);
                 }
 
                 Double kilojoules, calories, efficiency;
-                if (UserProfile.Gender == RiderProfile.GenderEnum.Male)
+                if (UserProfile.Gender == VelvaVo.Profiles.GenderEnum.Male)
                 {
                     // Male and female branches use different coefficients on average heart rate,
                     // weight and age. Weight × 0.45359237 turns pounds into kilograms, and /4.184
@@ -1243,7 +1244,7 @@ namespace App.Profiles
             double averageCadence = 0, maxCadence = 0, minCadence = 0, sampleSize = 0;
             lock (CadenceHistory)
             {
-                CadenceHistory.CalculateStatistics((double)chart.XAxis.ActualRange.EffectiveMinimum, (double)chart.XAxis.ActualRange.EffectiveMaximum, ref minCadence, ref maxCadence, ref averageCadence, ref sampleSize);
+                CadenceHistory.CalculateStatistics((double)chart.XAxis.ActualRange.EffectiveMinimum, (double)chart.XAxis.ActualRange.EffectiveMaximum, out minCadence, out maxCadence, out averageCadence, out sampleSize);
             }
 
             CadenceMax = maxCadence;
@@ -1261,7 +1262,7 @@ namespace App.Profiles
             // already holds it on the same thread does not block.
             lock (mo2ChartDataLock)
             {
-                MuscleOxygenHistory.CalculateStatistics((double)chart.XAxis.ActualRange.EffectiveMinimum, (double)chart.XAxis.ActualRange.EffectiveMaximum, ref min, ref max, ref average, ref thbMin, ref thbMax, ref thbAvg, ref sampleSize);
+                MuscleOxygenHistory.CalculateStatistics((double)chart.XAxis.ActualRange.EffectiveMinimum, (double)chart.XAxis.ActualRange.EffectiveMaximum, out min, out max, out average, out thbMin, out thbMax, out thbAvg, out sampleSize);
             }
 
             Smo2Max = max;
@@ -1284,7 +1285,7 @@ namespace App.Profiles
 
             lock (SpeedHistory)
             {
-                SpeedHistory.CalculateStatistics((double)chart.XAxis.ActualRange.EffectiveMinimum, (double)chart.XAxis.ActualRange.EffectiveMaximum, ref min, ref max, ref average, ref distanceScalar);
+                SpeedHistory.CalculateStatistics((double)chart.XAxis.ActualRange.EffectiveMinimum, (double)chart.XAxis.ActualRange.EffectiveMaximum, out min, out max, out average, out distanceScalar);
             }
 
             // Since the bikeSpeedDisplayData was created in MPH, we need to convert it back to kmh if we are in metric
@@ -1314,7 +1315,7 @@ namespace App.Profiles
                 // The interval average runs from IntervalStart, in chart minutes, to the visible
                 // right edge. The second call covers the whole visible range for the overall
                 // figures.
-                PowerHistory.CalculateStatistics(IntervalStart, (Double)chart.XAxis.ActualRange.EffectiveMaximum, ref minPower, ref maxPower, ref powerAverage, ref sampleSize);
+                PowerHistory.CalculateStatistics(IntervalStart, (Double)chart.XAxis.ActualRange.EffectiveMaximum, out minPower, out maxPower, out powerAverage, out sampleSize);
             }
 
             // With no samples since IntervalStart, the previous interval average text stays.
@@ -1326,7 +1327,7 @@ namespace App.Profiles
             Double averagePow = 0, maximumPower = 0, minimumPower = 0, samples = 0;
             lock (PowerHistory)
             {
-                PowerHistory.CalculateStatistics((double)chart.XAxis.ActualRange.EffectiveMinimum, (double)chart.XAxis.ActualRange.EffectiveMaximum, ref minimumPower, ref maximumPower, ref averagePow, ref samples);
+                PowerHistory.CalculateStatistics((double)chart.XAxis.ActualRange.EffectiveMinimum, (double)chart.XAxis.ActualRange.EffectiveMaximum, out minimumPower, out maximumPower, out averagePow, out samples);
             }
 
             PowerMax = maximumPower;

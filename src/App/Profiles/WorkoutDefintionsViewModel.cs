@@ -72,7 +72,7 @@ namespace App.Profiles
                 SelectedContentType = ContentType.None;
             }
 
-            UserProfileList = RiderProfile.GetAvailableProfiles();
+            UserProfileList = RiderProfile.GetUserProfiles();
 
             // If the linked users are not available in the profile list (user may have deleted them)
             // it is ok.

@@ -690,7 +690,7 @@ namespace App.Profiles
                 // leaving the previous values shown.
                 this.completedWorkout.HeartRateSamples.CalculateStatistics((double)mainChart.XAxis.ActualRange.EffectiveMinimum, (double)mainChart.XAxis.ActualRange.EffectiveMaximum, out min, out max, out avg, out val);
                 double kcalPerMin;
-                if (UserProfile.Gender == (ushort)Gender.Male)
+                if (UserProfile.Gender == VelvaVo.Profiles.GenderEnum.Male)
                 {
                     // Weight is converted from pounds to kilograms with 0.45359237, and the result
                     // is divided by 4.184 to turn kJ into kcal. The per-minute figure is then

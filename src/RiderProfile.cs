@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using VelvaVo.Core.Sensors.DisplayData;
+using VelvaVo.Core.ViewModels;
+using VelvaVo.Profiles;
+
+/// <summary>
+/// A rider: body values, FTP, paired sensors and linked services, kept as
+/// dataRoot + "DefaultProfile_" + Name + ".json", and the rider's personal records beside it.
+/// </summary>
+public sealed class RiderProfile : ViewModelBase
+{
+    private const string FilePrefix = "DefaultProfile_";
+
+    private string name = string.Empty;
+    private int ftp = 200;
+    private double ftpScalingValue = 1.0;
+
+    public RiderProfile()
+    {
+    }
+
+    public RiderProfile(string name, string description, GenderEnum gender, DateTime birthDate, double weight, int ftp)
+    {
+        this.name = name;
+        Description = description;
+        Gender = gender;
+        BirthDate = birthDate;
+        Weight = weight;
+        this.ftp = ftp;
+    }
+
+    public string Name
+    {
+        get { return name; }
+        set { name = value; OnPropertyChanged("Name"); }
+    }
+
+    public string Description { get; set; }
+
+    public int Ftp
+    {
+        get { return ftp; }
+        set { ftp = value; OnPropertyChanged("Ftp"); }
+    }
+
+    /// <summary>
+    /// Scales every target of a ride; the ride screen redraws its target curve when it changes.
+    /// </summary>
+    public double FtpScalingValue
+    {
+        get { return ftpScalingValue; }
+        set { ftpScalingValue = value; OnPropertyChanged(StringResources.DecodeString(-2144499614)); }
+    }
+
+    public GenderEnum Gender { get; set; }
+
+    public DateTime BirthDate { get; set; }
+
+    /// <summary>
+    /// Weight in pounds.
+    /// </summary>
+    public double Weight { get; set; }
+
+    [JsonIgnore]
+    public int Age
+    {
+        get
+        {
+            DateTime today = DateTime.Today;
+            int age = today.Year - BirthDate.Year;
+            return BirthDate.Date > today.AddYears(-age) ? age - 1 : age;
+        }
+    }
+
+    public string StravaAccessToken { get; set; } = string.Empty;
+
+    public string StravaName { get; set; } = string.Empty;
+
+    public string SportTracksRefreshToken { get; set; } = string.Empty;
+
+    public string SportTracksName { get; set; } = string.Empty;
+
+    /// <summary>
+    /// Every record the rider has set, oldest first.
+    /// </summary>
+    [JsonIgnore]
+    public List<BestEffort> PersonalRecords { get; private set; } = new List<BestEffort>();
+
+    /// <summary>
+    /// The standing record of each interval length: the highest power set over it.
+    /// </summary>
+    [JsonIgnore]
+    public List<BestEffort> PersonalRecordsDistinct
+    {
+        get
+        {
+            return PersonalRecords.GroupBy(r => r.IntervalLengthInSeconds)
+                .Select(g => g.OrderByDescending(r => r.Power).First())
+                .OrderBy(r => r.IntervalLengthInSeconds).ToList();
+        }
+    }
+
+    private static string ProfilePath(string riderName)
+    {
+        return AppPaths.dataRoot + FilePrefix + riderName + ".json";
+    }
+
+    private static string RecordsPath(string riderName)
+    {
+        return AppPaths.dataRoot + "PersonalRecords_" + riderName + ".json";
+    }
+
+    public RiderProfile GetCopy()
+    {
+        RiderProfile copy = JsonSerializer.Deserialize<RiderProfile>(JsonSerializer.Serialize(this));
+        copy.PersonalRecords = new List<BestEffort>(PersonalRecords);
+        return copy;
+    }
+
+    public override bool Equals(object obj)
+    {
+        RiderProfile other = obj as RiderProfile;
+        return other != null && JsonSerializer.Serialize(this) == JsonSerializer.Serialize(other);
+    }
+
+    public override int GetHashCode()
+    {
+        return (Name ?? string.Empty).GetHashCode();
+    }
+
+    public override string ToString()
+    {
+        return Name;
+    }
+
+    public void SaveUserProfile()
+    {
+        Directory.CreateDirectory(AppPaths.dataRoot);
+        File.WriteAllText(ProfilePath(Name), JsonSerializer.Serialize(this));
+    }
+
+    public void SavePersonalRecords()
+    {
+        Directory.CreateDirectory(AppPaths.dataRoot);
+        File.WriteAllText(RecordsPath(Name), JsonSerializer.Serialize(PersonalRecords));
+    }
+
+    /// <summary>
+    /// Every saved rider profile, with its personal records, in file-name order.
+    /// </summary>
+    public static List<RiderProfile> GetUserProfiles()
+    {
+        List<RiderProfile> profiles = new List<RiderProfile>();
+        if (!Directory.Exists(AppPaths.dataRoot))
+        {
+            return profiles;
+        }
+        foreach (string file in Directory.GetFiles(AppPaths.dataRoot, FilePrefix + "*.json").OrderBy(f => f, StringComparer.Ordinal))
+        {
+            RiderProfile profile = JsonSerializer.Deserialize<RiderProfile>(File.ReadAllText(file));
+            if (File.Exists(RecordsPath(profile.Name)))
+            {
+                profile.PersonalRecords = JsonSerializer.Deserialize<List<BestEffort>>(File.ReadAllText(RecordsPath(profile.Name)));
+            }
+            profiles.Add(profile);
+        }
+        return profiles;
+    }
+}
