@@ -43,7 +43,7 @@ public sealed class FitFileExporter
 		fileId.SetManufacturer(72);
 		fileId.SetProduct(1000);
 		fileId.SetSerialNumber(1000u);
-		fileId.SetTimeCreated(new  Dynastream.Fit.DateTime(DateTime.Now));
+		fileId.SetTimeCreated(new  Dynastream.Fit.DateTime(DateTime.Now.ToUniversalTime()));
 		encoder.Write(fileId);
 		record=new RecordMesg();
 		lastTimestamp=new Dynastream.Fit.DateTime(0u);
@@ -102,7 +102,7 @@ public sealed class FitFileExporter
 					// reused, so fields carry forward into later records until they are
 					// overwritten.
 					if(lastTimestamp.GetTimeStamp()!=0 && lastTimestamp.GetTimeStamp()!=pointTimestamp.GetTimeStamp()){
-						float elapsedSeconds=(float)(lastTimestamp.GetTimeStamp()-new  Dynastream.Fit.DateTime(startTime).GetTimeStamp());
+						float elapsedSeconds=(float)(lastTimestamp.GetTimeStamp()-new  Dynastream.Fit.DateTime(startTime.ToUniversalTime()).GetTimeStamp());
 						if(record.GetSpeed() != null){
 							// Distance grows by the speed value once per written record, however
 							// far apart the timestamps are.
@@ -151,6 +151,8 @@ public sealed class FitFileExporter
 		// seen.
 		if(startStamp > endStamp){endStamp=startStamp;}
 		float totalElapsed=(float)(endStamp-sessionStart.GetTimeStamp());
+		// As in the loop: when no lap has closed, the final lap starts at the session start.
+		if(lapStart.GetTimeStamp()==0){lapStart=sessionStart;}
 		uint finalLapStartStamp=lapStart.GetTimeStamp();
 		float finalLapElapsed=(float)(endStamp-finalLapStartStamp);
 		if(endStamp==0){

@@ -110,7 +110,7 @@ public sealed class RiderProfile : ViewModelBase
         return AppPaths.dataRoot + FilePrefix + riderName + ".json";
     }
 
-    private static string RecordsPath(string riderName)
+    internal static string RecordsPath(string riderName)
     {
         return AppPaths.dataRoot + "PersonalRecords_" + riderName + ".json";
     }

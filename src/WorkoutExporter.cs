@@ -56,16 +56,15 @@ public sealed class WorkoutExporter
 
                 while (time-- > 0)
                 {
-                    txtWriter.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}",
-                        data_dump.StartDateTime.ToString("mm:ss"), new TimeSpan(0, 0, 0, t++),
-                        Convert.ToString(0, System.Globalization.CultureInfo.InvariantCulture),
-                        Convert.ToString(sHb, System.Globalization.CultureInfo.InvariantCulture),
-                        Convert.ToString(uhBc, System.Globalization.CultureInfo.InvariantCulture),
+                    txtWriter.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7}",
+                        new TimeSpan(0, 0, 0, t++),
                         Convert.ToString(targetPower, System.Globalization.CultureInfo.InvariantCulture),
                         Convert.ToString(currentHeartRate, System.Globalization.CultureInfo.InvariantCulture),
                         Convert.ToString(currentSpeed, System.Globalization.CultureInfo.InvariantCulture),
                         Convert.ToString(currentPower, System.Globalization.CultureInfo.InvariantCulture),
-                        Convert.ToString(cadence, System.Globalization.CultureInfo.InvariantCulture));
+                        Convert.ToString(cadence, System.Globalization.CultureInfo.InvariantCulture),
+                        Convert.ToString(sHb, System.Globalization.CultureInfo.InvariantCulture),
+                        Convert.ToString(uhBc, System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
 

@@ -33,7 +33,7 @@ public sealed class WorkoutViewModel : ViewModelBase
             if (workoutTitle != value)
             {
                 workoutTitle = value;
-                OnPropertyChanged("Title");
+                OnPropertyChanged("WorkoutTitle");
             }
         }
     }
