@@ -741,7 +741,7 @@ public sealed class BikeProfile : ViewModelBase
     /// </summary>
     public static List<BikeProfile> LoadAll()
     {
-        string directory = AppPaths.dataRoot + "Sensor.Profile";
+        string directory = AppPaths.dataRoot;
         Directory.CreateDirectory(directory);
         var profilePaths = Directory.GetFiles(directory, "Sensor.Profile.*.profile");
         List<BikeProfile> profiles = profilePaths.Select(BikeProfile.LoadFromFile).Where(p => p != null).ToList();

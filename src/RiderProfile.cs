@@ -4,9 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using VelvaVo.Core.Sensors;
 using VelvaVo.Core.Sensors.DisplayData;
 using VelvaVo.Core.ViewModels;
 using VelvaVo.Profiles;
+using VelvaVo.Sensors.BLE;
 
 /// <summary>
 /// A rider: body values, FTP, paired sensors and linked services, kept as
@@ -19,6 +21,7 @@ public sealed class RiderProfile : ViewModelBase
     private string name = string.Empty;
     private int ftp = 200;
     private double ftpScalingValue = 1.0;
+    private IHeartRateService heartRateServiceDevice = NewHeartRateDevice(HeartRateMonitorSourceEnum.AntHeartRateMonitor);
 
     public RiderProfile()
     {
@@ -77,6 +80,74 @@ public sealed class RiderProfile : ViewModelBase
         }
     }
 
+    /// <summary>
+    /// The kind of heart rate monitor; setting it gives the rider an unpaired one of that kind.
+    /// </summary>
+    public HeartRateMonitorSourceEnum HeartRateMonitorSource
+    {
+        get { return heartRateServiceDevice is BleDeviceBase ? HeartRateMonitorSourceEnum.BleHeartRateMonitor : HeartRateMonitorSourceEnum.AntHeartRateMonitor; }
+        set
+        {
+            if (value != HeartRateMonitorSource)
+            {
+                HeartRateServiceDevice = NewHeartRateDevice(value);
+            }
+        }
+    }
+
+    [JsonIgnore]
+    public IHeartRateService HeartRateServiceDevice
+    {
+        get { return heartRateServiceDevice; }
+        set
+        {
+            heartRateServiceDevice = value;
+            OnPropertyChanged("HeartRateServiceDevice");
+        }
+    }
+
+    /// <summary>
+    /// The paired heart rate monitor, kept on the device itself.
+    /// </summary>
+    public string HRMUniqueIdentifier
+    {
+        get { return heartRateServiceDevice.UniqueDeviceIdentifier; }
+        set
+        {
+            heartRateServiceDevice.UniqueDeviceIdentifier = value;
+            OnPropertyChanged("HRMUniqueIdentifier");
+        }
+    }
+
+    /// <summary>
+    /// The paired muscle oxygen sensor's device number; 0 when there is none.
+    /// </summary>
+    public ushort MuscleOxygenDeviceId { get; set; }
+
+    /// <summary>
+    /// The ANT sensors the rider brings: a paired ANT heart rate monitor and a muscle oxygen
+    /// sensor. Each takes a channel of its own.
+    /// </summary>
+    [JsonIgnore]
+    public int NumSensors
+    {
+        get
+        {
+            int sensors = MuscleOxygenDeviceId != 0 ? 1 : 0;
+            if (heartRateServiceDevice is AntDeviceBase && heartRateServiceDevice.DeviceIdentifier != DeviceBase.UnpairedDeviceText)
+            {
+                sensors++;
+            }
+            return sensors;
+        }
+    }
+
+    [JsonIgnore]
+    public int NumUsedAntChannels
+    {
+        get { return NumSensors; }
+    }
+
     public string StravaAccessToken { get; set; } = string.Empty;
 
     public string StravaName { get; set; } = string.Empty;
@@ -103,6 +174,15 @@ public sealed class RiderProfile : ViewModelBase
                 .Select(g => g.OrderByDescending(r => r.Power).First())
                 .OrderBy(r => r.IntervalLengthInSeconds).ToList();
         }
+    }
+
+    private static IHeartRateService NewHeartRateDevice(HeartRateMonitorSourceEnum source)
+    {
+        List<IHeartRateService> sources = ServiceFactory<IHeartRateService>.GetAllServices();
+        IHeartRateService device = source == HeartRateMonitorSourceEnum.BleHeartRateMonitor
+            ? sources.First(s => s is BleDeviceBase)
+            : sources.First(s => s is AntDeviceBase);
+        return (IHeartRateService)device.DeepClone();
     }
 
     private static string ProfilePath(string riderName)

@@ -1,7 +1,6 @@
-using VelvaVo.Core;
 using VelvaVo.Core.Sensors;
 using VelvaVo.Core.Sensors.DisplayData;
-using VelvaVo.Sensors.Ble;
+using VelvaVo.Sensors.BLE;
 using System;
 using System.Timers;
 
@@ -272,9 +271,11 @@ namespace App.Profiles
                 previousData.optionalValueC = data.optionalValueC;
                 previousData.Power = data.Power;
                 previousData.Cadence = data.Cadence;
+            }
 
-                // These fields are copied only when they are nonzero, so a page without them keeps
-                // the earlier values.
+            // These fields come on their own pages (0x50, 0x51) and are copied whatever the page,
+            // only when they are nonzero, so a page without them keeps the earlier values.
+            {
                 if (data.CumulativeOperatingTime != 0)
                 {
                     previousData.CumulativeOperatingTime = data.CumulativeOperatingTime;

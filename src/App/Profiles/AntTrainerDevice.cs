@@ -203,6 +203,12 @@ namespace App.Profiles
         public void SetLowPriorityMode(bool enableBackgroundSCanning)
         {
             this.enableBackgroundScanning = enableBackgroundSCanning;
+            // The old channel is released first, or its pages would be decoded twice.
+            if (ChannelSettings != null)
+            {
+                AntController.Device.getChannel(ChannelSettings.ChannelNumber).channelResponse -= OnChannelResponse;
+                ReleaseChannel();
+            }
             ConnectToDevice();
         }
 
@@ -570,6 +576,14 @@ namespace App.Profiles
             if (response == null)
                 return;
 
+            // The reply to the channel id request: the device number is bytes 1-2, after the
+            // channel number.
+            if (response.responseID == (byte)ANT_ReferenceLibrary.ANTMessageID.CHANNEL_ID_0x51)
+            {
+                DeviceId = (ushort)(response.messageContents[1] + (response.messageContents[2] << 8));
+                return;
+            }
+
             if (response.responseID == (byte)ANT_ReferenceLibrary.ANTMessageID.BROADCAST_DATA_0x4E
                 || response.responseID == (byte)ANT_ReferenceLibrary.ANTMessageID.ACKNOWLEDGED_DATA_0x4F
                 || response.responseID == (byte)ANT_ReferenceLibrary.ANTMessageID.EXT_BROADCAST_DATA_0x5D
@@ -582,8 +596,10 @@ namespace App.Profiles
                 }
                 var contents = new byte[8];
                 // In ANT data messages byte 0 is the channel number, so the 8-byte payload starts
-                // at index 1.
-                Array.Copy(response.messageContents, 1, contents, 0, 8);
+                // at index 1; in the extended ones the 4-byte channel id follows it first.
+                bool extended = response.responseID == (byte)ANT_ReferenceLibrary.ANTMessageID.EXT_BROADCAST_DATA_0x5D
+                    || response.responseID == (byte)ANT_ReferenceLibrary.ANTMessageID.EXT_ACKNOWLEDGED_DATA_0x5E;
+                Array.Copy(response.messageContents, extended ? 5 : 1, contents, 0, 8);
                 var decryptedMessage = RequesterCipher(DeviceId, contents);
                 // The low two bits of byte 0 give a sequence from 1 to 4. Only 1 and 2 carry speed
                 // and power.

@@ -329,7 +329,7 @@ namespace App.Profiles
             if (AntMuscleOxygenMonitors.Count > 0) {
                 // The clicked item is tested against both kinds. After a heart-rate pick,
                 // DisposeDevices has already emptied both lists, so this block is skipped.
-                var device = o as MuscleOxygen;
+                var device = o as MuscleOxygenSensor;
 
                 if (device != null) {
                     CopyOfSelectedUserProfile.MuscleOxygenDeviceId = device.DeviceId;
