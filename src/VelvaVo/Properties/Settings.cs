@@ -33,6 +33,23 @@ namespace VelvaVo.Properties
 
         public string ContentType { get; set; } = string.Empty;
 
+        /// <summary>
+        /// The online training log's SOAP endpoint.
+        /// </summary>
+        public string TrainingLogServiceUrl { get; set; } = "http://localhost:8090/TPWebServices/service.asmx";
+
+        public string StravaBaseUrl { get; set; } = "https://www.strava.com";
+
+        public string StravaClientId { get; set; } = string.Empty;
+
+        public string StravaClientSecret { get; set; } = string.Empty;
+
+        public string SportTracksBaseUrl { get; set; } = "https://api.sporttracks.mobi";
+
+        public string SportTracksClientId { get; set; } = string.Empty;
+
+        public string SportTracksClientSecret { get; set; } = string.Empty;
+
         private static string FilePath
         {
             get { return AppPaths.dataRoot + "settings.json"; }

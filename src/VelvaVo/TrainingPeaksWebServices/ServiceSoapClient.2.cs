@@ -1,74 +1,11 @@
 namespace VelvaVo.TrainingPeaksWebServices {
     public partial class ServiceSoapClient : System.ServiceModel.ClientBase<ServiceSoap>, ServiceSoap {
         /// <summary>
-        /// Each completion event has its own backing field holding its multicast handler list, and
-        /// null means no subscribers. Each event's add and remove must both name the same field, or
-        /// a removal would miss the handler it is meant to drop.
-        /// </summary>
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logPulseCompletedHandler;
-
-        /// <summary>
-        /// Backs LogHoursSleptCompleted, although its name does not follow the pattern of the
-        /// fields around it.
-        /// </summary>
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> hoursSleptHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSleepQualityCompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logTimesWokenCompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logTimeAwakeCompletedHandler;
-
-        /// <summary>
-        /// Backs LogTimeInLightSleepCompleted.
-        /// </summary>
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> lightSleepHandler;
-
-        /// <summary>
-        /// Backs LogTimeInDeepSleepCompleted.
-        /// </summary>
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deepSleepHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logTimeInREMSleepCompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logZQScoreCompletedHandler;
-
-        /// <summary>
-        /// Backs LogFatigueCompleted.
-        /// </summary>
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> fatigueHandler;
-
-        /// <summary>
-        /// Backs LogAppetiteCompleted.
-        /// </summary>
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> appetiteHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSicknessCompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSorenessCompletedHandler;
-
-        /// <summary>
-        /// Backs LogInjuryCompleted.
-        /// </summary>
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> injuryHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logMenstruationCompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logUrineColorCompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logStepsCompletedHandler;
-
-        /// <summary>
         /// Backs LogSkinFoldCompleted. Despite the on prefix, this is a field holding the handler
         /// list and not a method that raises the event.
         /// </summary>
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> onLogSkinFoldCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSPO2CompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logMoodCompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> yesterdaysTrainingCompletedHandler;
         
         /// <summary>
         /// The accessors are written out so that subscribing and unsubscribing stay atomic against

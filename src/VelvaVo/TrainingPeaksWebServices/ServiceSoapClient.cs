@@ -335,7 +335,6 @@ namespace VelvaVo.TrainingPeaksWebServices {
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logStepsCompletedHandler;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSkinFoldCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSPO2CompletedHandler;
 
@@ -389,17 +388,17 @@ namespace VelvaVo.TrainingPeaksWebServices {
         
         /// <remarks/>
         public ServiceSoapClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
+                base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(VelvaVo.Properties.Settings.Default.TrainingLogServiceUrl)) {
         }
         
         /// <remarks/>
         public ServiceSoapClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(remoteAddress)) {
         }
         
         /// <remarks/>
         public ServiceSoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
+                base(new System.ServiceModel.BasicHttpBinding(), remoteAddress) {
         }
         
         /// <remarks/>
