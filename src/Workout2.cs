@@ -18,6 +18,11 @@ using Visiblox.Charts.Primitives;
 /// </summary>
 public sealed class Workout2 : ISelectable, INotifyPropertyChanged
 {
+    /// <summary>
+    /// The extensions of the editor's own workout files and of ERG files.
+    /// </summary>
+    public const string FileExtension = ".workout", ErgFileExtension = ".erg";
+
     public event PropertyChangedEventHandler PropertyChanged;
     //Variable initialization
     private bool isSelected = false;

@@ -221,6 +221,12 @@ namespace App.Profiles
         }
         #endregion
 
+        /// <summary>
+        /// The item types the templates show; they live in the Core assembly's global namespace,
+        /// which XAML can't name.
+        /// </summary>
+        public static readonly Type IntervalType = typeof(WorkoutInterval), BlockType = typeof(IntervalBlock);
+
         public WorkoutEditor()
         {
             InitializeComponent();

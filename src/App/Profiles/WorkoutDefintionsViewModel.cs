@@ -1,4 +1,5 @@
 using VelvaVo.ViewModels;
+using VelvaVo.Core.Sensors;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -474,7 +475,8 @@ namespace App.Profiles
         /// </summary>
         private WorkoutItemViewModel GetWorkout(string name)
         {
-            return new WorkoutItemViewModel(this.allWorkoutDefinitions.First(c => c.WorkoutName == name));
+            Workout2 workout = this.allWorkoutDefinitions.FirstOrDefault(c => c.WorkoutName == name);
+            return workout == null ? null : new WorkoutItemViewModel(workout);
         }
 
 

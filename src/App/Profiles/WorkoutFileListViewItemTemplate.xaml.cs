@@ -14,7 +14,7 @@ namespace App.Profiles
 		/// This same instance is the DataContext, so outside code that holds this field talks to
 		/// the bound view model.
 		/// </summary>
-		public WorkoutListViewModel viewModel = new WorkoutListViewModel();
+		public WorkoutDefintionsViewModel viewModel = new WorkoutDefintionsViewModel();
         /// <summary>
         /// This stays false until the one-shot timer below fires. Until then, double clicks on the
         /// list are ignored.

@@ -174,7 +174,7 @@ namespace VelvaVo.Core.Sensors.DisplayData
         {
         }
 
-        public TargetValuesDisplayData(double percentOfFtp, double elapsedMinutes, double minutesLeft, string description, int intervalNumber)
+        public TargetValuesDisplayData(double percentOfFtp, double elapsedMinutes, double minutesLeft, string description, uint intervalNumber)
         {
             PercentOfFtp = percentOfFtp;
             ElapsedMinutes = elapsedMinutes;
@@ -189,7 +189,7 @@ namespace VelvaVo.Core.Sensors.DisplayData
 
         public string Description { get; set; }
 
-        public int IntervalIndex { get; set; }
+        public uint IntervalIndex { get; set; }
 
         public override double MainValue
         {
