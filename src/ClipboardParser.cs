@@ -75,19 +75,23 @@ public static class ClipboardParser {
             character = chars[length];
             if (character == delimiter) {
                 store.Add(line.Substring(startIndex, endIndex - startIndex));
-                startIndex = endIndex + 1;
+                startIndex = length + 1;
                 endIndex = startIndex;
             }
             else if (isCSV && character == '"') {
+                // The field is what stands between the quotes.
+                startIndex = length + 1;
                 length++;
+                while (length < chars.Length && chars[length] != '"') {
+                    length++;
+                }
                 if (length >= chars.Length) {
                     throw new FormatException(string.Format("Wrong data format in CSV file at line: {0}. No closing quote.", line));
                 }
-                char nextCharacter = chars[length];
-                while (nextCharacter != '"' && length < chars.Length) {
-                    length++;
-                }
                 endIndex = length;
+                if (length + 1 == chars.Length) {
+                    store.Add(line.Substring(startIndex, endIndex - startIndex));
+                }
             }
             else if (length + 1 == chars.Length) {
                 store.Add(line.Substring(startIndex));

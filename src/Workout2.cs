@@ -237,10 +237,10 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
             {
                 intervalMinutes += i.IntervalLength;
             }
-
-            // Assigned on each pass, so the last pass leaves the full total.
-            WorkoutMinutes = intervalMinutes;
         }
+
+        // Assigned after the loop, so an emptied list gives 0.
+        WorkoutMinutes = intervalMinutes;
     }
 
     /// <summary>
@@ -304,8 +304,8 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
     {
         OnPropertyChanged("WorkoutName");
         OnPropertyChanged("WorkoutComments");
-        OnPropertyChanged("IntervalArray");
-        OnPropertyChanged("Preview");
+        OnPropertyChanged("WorkoutList");
+        OnPropertyChanged("PreviewBase64String");
         OnPropertyChanged("WorkoutMinutes");
     }
 
@@ -335,7 +335,7 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
         double intervalLength = Convert.ToDouble(reader.GetAttribute("IntervalLength"), System.Globalization.CultureInfo.InvariantCulture);
         string targetType = reader.GetAttribute("PhysiologicalStatistic");
 
-        return new WorkoutInterval(pOfFtp, intervalLength, transitionType, targetType);
+        return new WorkoutInterval(intervalLength, pOfFtp, transitionType, targetType);
     }
 
     // Static factory method.
@@ -496,6 +496,8 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
             // Preview generating on a background thread.
             Application.Current.Dispatcher.BeginInvoke((Action)(() =>
             {
+              try
+              {
                 RenderTargetBitmap renderTargetBitmap = job.workout.GeneratePreviewImage(job.width, job.height);
                 if (renderTargetBitmap != null)
                 {
@@ -510,6 +512,13 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
                 {
                     job.label = "";
                 }
+              }
+              catch (Exception e)
+              {
+                  // A failed render gives an empty string, which ends the wait below.
+                  AppLogger.Log("Preview render failed: " + e.Message);
+                  job.label = "";
+              }
             }));
 
             // Wait for job.label to be not null.

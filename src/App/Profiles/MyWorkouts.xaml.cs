@@ -301,17 +301,17 @@ namespace App.Profiles
                         //Write XML data
                         writer.WriteStartDocument();
                         writer.WriteComment("VelvaVo Workout File - http://workouts.example/");
-                        writer.WriteStartElement("workout");
+                        writer.WriteStartElement("WorkoutFile");
 
-                        writer.WriteStartAttribute("name");
+                        writer.WriteStartAttribute("WorkoutName");
                         writer.WriteString(MyWorkout.WorkoutName);
                         writer.WriteEndAttribute();
 
-                        writer.WriteStartAttribute("type");
+                        writer.WriteStartAttribute("WorkoutType");
                         writer.WriteString(MyWorkout.WorkoutType);
                         writer.WriteEndAttribute();
 
-                        writer.WriteStartAttribute("intensity");
+                        writer.WriteStartAttribute("Intensity");
                         // Invariant culture keeps decimal separators the same in the file on every
                         // system locale.
                         writer.WriteString(Convert.ToString(MyWorkout.Intensity, CultureInfo.InvariantCulture));
@@ -321,7 +321,7 @@ namespace App.Profiles
                         // test.
                         if (MyWorkout.IsFtpTest)
                         {
-                            writer.WriteStartAttribute("isFTPTest");
+                            writer.WriteStartAttribute("IsFtpTest");
                             writer.WriteString(Convert.ToString(MyWorkout.IsFtpTest, CultureInfo.InvariantCulture));
                             writer.WriteEndAttribute();
                         }
@@ -329,12 +329,12 @@ namespace App.Profiles
                         // Two previews of the same workout are stored, one at 100×50 and one at
                         // 400×200, as Base64 text.
                         string xcoords = MyWorkout.RenderPreviewBase64(100, 50);
-                        writer.WriteStartAttribute("XCoords");
+                        writer.WriteStartAttribute("Thumbnail");
                         writer.WriteString(xcoords);
                         writer.WriteEndAttribute();
 
                         string ycoords = MyWorkout.RenderPreviewBase64(400, 200);
-                        writer.WriteStartAttribute("YCoords");
+                        writer.WriteStartAttribute("Preview");
                         writer.WriteString(ycoords);
                         writer.WriteEndAttribute();
 
@@ -351,8 +351,8 @@ namespace App.Profiles
                             }
                             else if (reps != null)
                             {
-                                writer.WriteStartElement("repeat");
-                                writer.WriteStartAttribute("iterations");
+                                writer.WriteStartElement("IntervalArray");
+                                writer.WriteStartAttribute("Iterations");
                                 writer.WriteString(Convert.ToString(reps.Iterations, CultureInfo.InvariantCulture));
                                 writer.WriteEndAttribute();
                                 foreach (WorkoutInterval interval in reps.IntervalArray)
@@ -388,21 +388,21 @@ namespace App.Profiles
 
         private static void WriteBlock(WorkoutInterval interval, XmlTextWriter writer)
         {
-            writer.WriteStartElement("block");
+            writer.WriteStartElement("Interval");
 
-            writer.WriteStartAttribute("time");
+            writer.WriteStartAttribute("IntervalLength");
             writer.WriteString(Convert.ToString(interval.IntervalLength, CultureInfo.InvariantCulture));
             writer.WriteEndAttribute();
 
-            writer.WriteStartAttribute("percent");
+            writer.WriteStartAttribute("PercentOfFtp");
             writer.WriteString(Convert.ToString(interval.PercentOfFtp, CultureInfo.InvariantCulture));
             writer.WriteEndAttribute();
 
-            writer.WriteStartAttribute("transition_type");
+            writer.WriteStartAttribute("TransitionType");
             writer.WriteString(Convert.ToString(interval.TransitionType, CultureInfo.InvariantCulture));
             writer.WriteEndAttribute();
 
-            writer.WriteStartAttribute("description");
+            writer.WriteStartAttribute("PhysiologicalStatistic");
             writer.WriteString(Convert.ToString(interval.Description, CultureInfo.InvariantCulture));
             writer.WriteEndAttribute();
 

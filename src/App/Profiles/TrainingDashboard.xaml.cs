@@ -1177,10 +1177,13 @@ namespace App.Profiles
             bikeCadenceRawDataSeries.Clear();
 
             SpeedHistory.Clear();
+            PowerHistory.Clear();
             bikePowerRawDataSeries.Clear();
             bikeSpeedRawDataSeries.Clear();
 
             MuscleOxygenHistory.Clear();
+            smo2RawDataSeries.Clear();
+            thbRawDataSeries.Clear();
         }
 
         /// <summary>

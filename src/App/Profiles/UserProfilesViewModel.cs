@@ -53,6 +53,15 @@ namespace App.Profiles
                                 HeartRateServiceDevices.Add(hrm);
                             }
                         }
+
+                        // Muscle oxygen sensors are searched for with the heart rate monitors.
+                        var oxygenSearch = new MuscleOxygenSensor(0);
+                        foreach (var dev in oxygenSearch.SearchForDevices())
+                        {
+                            AntMuscleOxygenMonitors.Add(dev);
+                        }
+                        oxygenSearch.Dispose();
+                        oxygenSearch.ReleaseChannel();
                     }
                     else if (CopyOfSelectedUserProfile.HeartRateServiceDevice is BleDeviceBase)
                     {
@@ -124,6 +133,7 @@ namespace App.Profiles
 
             DisconnectSportTracksCommand = new RelayCommand(async a => {
                 CopyOfSelectedUserProfile.SportTracksRefreshToken = String.Empty;
+                CopyOfSelectedUserProfile.SportTracksName = String.Empty;
             });
 
             LoadUserProfiles();
@@ -241,7 +251,7 @@ namespace App.Profiles
         void DeleteUserProfile(object o)
         {
             //Ask the user if they want to delete the user profile
-            var res = MessageDialogs.ShowMessageWithButtons("Delete User Profile", "Are you sure you want to permanently delete this user profile? This cannot be undone.", MessageBoxButton.YesNo);
+            var res = MessageDialogs.ShowMessageWithButtons("Are you sure you want to permanently delete this user profile? This cannot be undone.", "Delete User Profile", MessageBoxButton.YesNo);
             if (res == MessageBoxResult.Yes)
             {
                 // The file name format must match the one used in SaveChanges. For example, a
@@ -425,7 +435,7 @@ namespace App.Profiles
             if (!equalObject && !_isSettingSelectedProfile)
             {
                 //Notify the user they have unsaved changes
-                var result = MessageDialogs.ShowMessageWithButtons("Unsaved Changes", "You have made unsaved changes to the current profile. Would you like to save your changes in the current profile before closing?", MessageBoxButton.YesNo);
+                var result = MessageDialogs.ShowMessageWithButtons("You have made unsaved changes to the current profile. Would you like to save your changes in the current profile before closing?", "Unsaved Changes", MessageBoxButton.YesNo);
                 //If yes, then save the changes
                 if (result == MessageBoxResult.Yes) {
                     SaveChanges();
@@ -445,7 +455,7 @@ namespace App.Profiles
             // untouched.
             if (copyOfSelectedUserProfile.Ftp <= 0)
             {
-                MessageDialogs.ShowMessageWithTitle("Bad FTP", "FTP value needs to be 1 Watt or more.");
+                MessageDialogs.ShowMessageWithTitle("FTP value needs to be 1 Watt or more.", "Bad FTP");
                 return;
             }
 

@@ -367,7 +367,7 @@ namespace App.Profiles
 
             // Names are stored by slot position for all MAX_USERS slots, not just NumUsers. The
             // constructor reads them back by the same index.
-            Properties.Settings.Default.UserProfileNames = string.Join(",", UserProfiles.Select((a) => a.Name));
+            Properties.Settings.Default.UserProfileNames = string.Join(",", UserProfiles.Select((a) => a == null ? string.Empty : a.Name));
             Properties.Settings.Default.BikeProfileNames = string.Join(",", BikeProfiles.Select((a) => a.Name));
 
             Properties.Settings.Default.ContentType = SelectedContentType.ToString();
@@ -469,8 +469,8 @@ namespace App.Profiles
         }
 
         /// <summary>
-        /// Throws InvalidOperationException if no loaded workout has exactly this name, so a plan
-        /// entry naming a missing workout stops construction. Embedded workouts are loaded first,
+        /// Null if no loaded workout has exactly this name, so a plan day naming a missing workout
+        /// stays empty, as the plan's null days are. Embedded workouts are loaded first,
         /// so they win over external files with the same name. Each call creates a new wrapper.
         /// </summary>
         private WorkoutItemViewModel GetWorkout(string name)

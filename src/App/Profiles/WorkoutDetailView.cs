@@ -464,12 +464,12 @@ namespace App.Profiles
 
         private void LoadWorkout(string filePath)
         {
-            this.filePath = filePath;
-            this.completedWorkout = WorkoutFileParser.ParseWorkoutFile(filePath,false);
-            // A file that fails to parse leaves the view with empty charts and the previous field
-            // values.
-            if (this.completedWorkout == null)
+            WorkoutViewModel parsed = WorkoutFileParser.ParseWorkoutFile(filePath,false);
+            // A file that fails to parse leaves the view with the ride it showed before.
+            if (parsed == null)
                 return;
+            this.filePath = filePath;
+            this.completedWorkout = parsed;
             // Cleared before any fill, so reloading does not append to the previous workout's
             // points.
             ClearSeries();
@@ -769,7 +769,7 @@ namespace App.Profiles
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += (sender, args) =>
             {
-                args.Result = IntervalBuilder.BuildIntervals(completedWorkout.BikePowerSamples, DateTime.Now);
+                args.Result = IntervalBuilder.BuildIntervals(completedWorkout.BikePowerSamples, completedWorkout.StartDateTime);
             };
             worker.RunWorkerCompleted += (sender, args) =>
             {
@@ -786,8 +786,8 @@ namespace App.Profiles
         {
 
             var dlg = new Microsoft.Win32.SaveFileDialog();
-            dlg.DefaultExt = ".WorkoutXml";
-            dlg.Filter = "Xml documents (.WorkoutXml)|*.WorkoutXml";
+            dlg.DefaultExt = ".csv";
+            dlg.Filter = "CSV files (.csv)|*.csv";
             {
                var result = dlg.ShowDialog();
                // A cancelled dialog returns false or null, and nothing is written.
@@ -898,7 +898,7 @@ namespace App.Profiles
             var cadenceFilteredSet = new Visiblox.Charts.FilteredDataSeries
             {
                 OriginalDataSeries = cadenceSeries,
-                ChartSeries = mainChart.Series[1],
+                ChartSeries = mainChart.Series[3],
                 FilterStrategy = cadencePointFilter
             };
             var rrHrFilteredSet = new Visiblox.Charts.FilteredDataSeries
@@ -910,13 +910,13 @@ namespace App.Profiles
             var powerFilteredSet = new Visiblox.Charts.FilteredDataSeries
             {
                 OriginalDataSeries = powerSeries,
-                ChartSeries = mainChart.Series[1],
+                ChartSeries = mainChart.Series[4],
                 FilterStrategy = powerPointFilter
             };
             var speedFilteredSet = new Visiblox.Charts.FilteredDataSeries
             {
                 OriginalDataSeries = speedSeries,
-                ChartSeries = mainChart.Series[1],
+                ChartSeries = mainChart.Series[5],
                 FilterStrategy = speedPointFilter
             };
             var smO2FilteredSet = new Visiblox.Charts.FilteredDataSeries
@@ -980,7 +980,12 @@ namespace App.Profiles
                 // the ActualWidth and ActualHeight reads below.
                 printArea.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Render, new Action(delegate { }));
                 PrintCapabilities capabilities = dlg.PrintQueue.GetPrintCapabilities(dlg.PrintTicket);
-                if (capabilities.PageImageableArea == null) return;
+                if (capabilities.PageImageableArea == null)
+                {
+                    this.Resources["FlatButtonPressedSelectedBorderBrush"] = resource;
+                    printRow.Height = height;
+                    return;
+                }
                 var orgTransform = printArea.LayoutTransform;
                 // Width and height are scaled separately, so the printout fills the imageable area
                 // and can change the aspect ratio. With a 720-wide imageable area and a 1440-wide
