@@ -5,7 +5,7 @@ namespace VelvaVo
     /// <summary>
     /// The program's start: App.xaml opens MainWindow.
     /// </summary>
-    public partial class App : Application
+    public partial class VelvaVoApp : Application
     {
     }
 }

@@ -1,15 +1,78 @@
+using System;
 using System.Windows;
+using App.Profiles;
+using VelvaVo.Profiles;
 
 namespace VelvaVo
 {
     /// <summary>
-    /// The main window: one tab per screen.
+    /// The main window: one tab per screen. Starting a workout in the library opens the ride
+    /// screen with the chosen workout, rider and bike; Start and Stop run the ride.
     /// </summary>
     public partial class MainWindow : Window
     {
+        private RiderProfile rider = new RiderProfile();
+        private BikeProfile bike;
+        private Workout2 workout = new Workout2();
+        private RideSession ride;
+
         public MainWindow()
         {
             InitializeComponent();
+            TrainerModes.ItemsSource = new AntTrainerDevice().ControlModes;
+            RidersTab.DataContext = new UserProfilesViewModel();
+            Genders.ItemsSource = Enum.GetValues(typeof(GenderEnum));
+            HeartRateSources.ItemsSource = Enum.GetValues(typeof(HeartRateMonitorSourceEnum));
+            Library.viewModel.ActionRequested += (sender, e) =>
+            {
+                if (e.Action == "Close")
+                {
+                    workout = AppPaths.Instance.CurrentWorkout as Workout2 ?? workout;
+                    rider = Library.viewModel.UserProfiles[0] ?? rider;
+                    bike = Library.viewModel.BikeProfiles[0];
+                    Dashboard.UserProfile = rider;
+                    Dashboard.RebuildTargetValues(workout.WorkoutList);
+                    Dashboard.RefreshTargetSeries();
+                    RideTab.IsSelected = true;
+                }
+            };
+            Editor.AddNextStateHandler((sender, e) => EditorTab.IsSelected = true);
+        }
+
+        private void Start_Click(object sender, RoutedEventArgs e)
+        {
+            if (ride == null && bike != null)
+            {
+                ride = new RideSession(Dashboard, rider, bike, workout);
+                ride.Start();
+            }
+        }
+
+        private void Stop_Click(object sender, RoutedEventArgs e)
+        {
+            if (ride != null)
+            {
+                ride.Stop();
+                ride = null;
+            }
+        }
+
+        private void OpenRide_Click(object sender, RoutedEventArgs e)
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog { InitialDirectory = AppPaths.RootSaveDirectory };
+            if (dialog.ShowDialog() == true)
+            {
+                var view = new WorkoutDetailView(dialog.FileName);
+                // "AllView" asks for the list of rides again: the analysis tab's own view.
+                view.AddNextStateHandler((s, args) =>
+                {
+                    if (args.NextState == "AllView")
+                    {
+                        Analysis.Content = null;
+                    }
+                });
+                Analysis.Content = view;
+            }
         }
     }
 }
