@@ -67,11 +67,12 @@ public class SensorTests
     {
         var sensor = new AntBikeSensor(12, 2.07);
         sensor.ConnectToDevice();
-        sensor.SensorTimeoutTimer.Interval = 30;
         var zeroed = new ManualResetEventSlim();
         sensor.PowerDataUpdate += (s, e) => { if (e.PowerData.Power == 0) zeroed.Set(); };
         Deliver(sensor, 0x10, 1, 0, 80, 0, 0, 200, 0);
         Deliver(sensor, 0x10, 2, 0, 80, 0, 0, 200, 0);
+        Assert.Equal(200, sensor.PowerData.Power);
+        sensor.SensorTimeoutTimer.Interval = 30;   // restarts the timeout, now short
 
         Assert.True(zeroed.Wait(TimeSpan.FromSeconds(5)));
         Assert.Equal((0.0, 0.0, 0.0), (sensor.PowerData.Power, sensor.CadenceData.Cadence, sensor.SpeedData.SpeedMph));
@@ -193,12 +194,13 @@ public class SensorTests
         new CadenceSensor().InitializeAntNetwork();
         var device = AntDeviceBase.AntController.Device;
         var openBefore = Enumerable.Range(0, device.getNumChannels()).Where(i => device.getChannel(i).isOpen).ToList();
-        AntDeviceBase.SearchTime = TimeSpan.FromMilliseconds(300);
+        AntDeviceBase.SearchTime = TimeSpan.FromSeconds(1);
         Task<List<IDeviceBase>> search = Task.Run(() => new CadenceSensor().SearchForDevices());
 
         ANT_Channel channel = null;
         Assert.True(SpinWait.SpinUntil(() => (channel = Enumerable.Range(0, device.getNumChannels()).Select(device.getChannel)
             .FirstOrDefault(c => c.isOpen && c.deviceNumber == 0 && !openBefore.Contains(c.channelNumber))) != null, 2000));
+        Thread.Sleep(100);   // the search listens right after it opens the channel
         foreach (ushort heard in new ushort[] { 501, 502, 501 })
         {
             channel.deliverMessage(new ANT_Response(0x5D, new byte[] { channel.channelNumber, (byte)heard, (byte)(heard >> 8), 57, 0, 0, 0, 0, 0, 0, 0, 0, 0 }));
