@@ -5,8 +5,6 @@ public sealed class WebVideoService
 {
     public string Name { get; set; }
 
-    public string Url { get; set; }
-
     public override string ToString()
     {
         return Name;

@@ -57,14 +57,6 @@ namespace Visiblox.Charts
         public bool ShowMajorGridlines { get; set; } = true;
         public bool ShowMinorGridlines { get; set; }
 
-        /// <summary>
-        /// The label of a value on the axis.
-        /// </summary>
-        public string GetFormattedDataValue(double value)
-        {
-            return GetFormattedDataValueInternal(value, null);
-        }
-
         protected virtual string GetFormattedDataValueInternal(double value, string format)
         {
             return value.ToString(format);
@@ -187,11 +179,6 @@ namespace Visiblox.Charts
         /// The point of each series under the trackball.
         /// </summary>
         public List<IDataPoint> CurrentPoints { get; } = new List<IDataPoint>();
-
-        protected void OnPropertyChanged(string name)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-        }
     }
 
     public class ZoomBehaviour : FrameworkElement
