@@ -19,7 +19,8 @@ internal sealed partial class PowerStatistics
         for (int i = 0; i < data.Count; i++)
         {
             sum += data[i].MainValue;
-            while (data[i].ElapsedMinutes - data[first].ElapsedMinutes >= windowMinutes)
+            // A microsecond of slack keeps float rounding from holding a sample a whole window old.
+            while (data[i].ElapsedMinutes - data[first].ElapsedMinutes >= windowMinutes - 1e-6 / 60.0)
             {
                 sum -= data[first].MainValue;
                 first++;

@@ -61,7 +61,7 @@ public static class WorkoutFileParser
             workout.LengthCompleted = TimeSpan.FromMinutes(workout.TotalLength);
             return workout;
         }
-        catch (Exception e) when (e is IOException || e is FormatException || e is UnauthorizedAccessException)
+        catch (Exception e)
         {
             AppLogger.Log("Cannot read ride file " + path + ": " + e.Message);
             return null;
@@ -108,6 +108,7 @@ public static class WorkoutFileParser
         string value;
         if ((value = valueOf(-2144490849)) != null) workout.WorkoutTitle = value;
         else if ((value = valueOf(-2144490830)) != null) workout.UserProfile.Name = value;
+        else if ((value = valueOf(-2144490174)) != null) workout.UserProfile.BirthDate = DateTime.Today.AddYears(-(int)Number(value));
         else if ((value = valueOf(-2144490168)) != null) workout.UserProfile.Gender = (VelvaVo.Profiles.GenderEnum)Enum.Parse(typeof(VelvaVo.Profiles.GenderEnum), value);
         else if ((value = valueOf(-2144490155)) != null) workout.UserProfile.Ftp = (int)Number(value);
         else if ((value = valueOf(-2144490141)) != null) workout.UserProfile.Weight = Number(value);

@@ -9,8 +9,8 @@ public sealed class WorkoutInterval:ObservableObject
 	private string description;
 	public WorkoutInterval(double lengthMinutes,double percentOfFtp,TransitionTypeEnum transitionType,string description)
 	{
-		// Minutes to ticks: one minute is 600,000,000 ticks.
-		long ticks=(long)((double)lengthMinutes*60.0*1000.0*1000.0*10.0);
+		// Minutes to the nearest tick: one minute is 600,000,000 ticks.
+		long ticks=(long)Math.Round((double)lengthMinutes*60.0*1000.0*1000.0*10.0);
 		TimeSpan length=new TimeSpan(ticks);
 		// Rounds up only when the leftover is over half a second: 1.51 min (90.6 s) becomes 91 s.
 		// A leftover of 500 ms or less is kept as it is.

@@ -238,7 +238,7 @@ namespace Dynastream.Fit
             stream.Position = start;
             stream.Write(header, 0, HeaderSize);
             byte[] data = new byte[dataSize];
-            stream.Read(data, 0, data.Length);
+            stream.ReadExactly(data, 0, data.Length);
             ushort crc = Crc.Compute(data, 0, data.Length, Crc.Compute(header, 0, HeaderSize, 0));
             stream.Position = end;
             stream.WriteByte((byte)crc);

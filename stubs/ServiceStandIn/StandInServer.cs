@@ -1,8 +1,9 @@
-// Stand-in for the online services the program calls, which can't be had here: the SOAP training
-// log and the Strava and SportTracks sign-in and athlete calls. One small HTTP server on
+// Stand-in for the online services, which can't be had here: the SOAP training log that
+// ServiceSoapClient calls and the Strava and SportTracks sign-in and athlete calls. One small HTTP server on
 // 127.0.0.1 answers them from what it was sent and what it stores:
 //   SOAP (POST, any path): Version, AuthenticateAccount, AddWorkoutsForAthlete,
-//   GetWorkoutsForAthlete and DeleteWorkoutsForAthlete; a wrong password gets a SOAP fault.
+//   GetWorkoutsForAthlete (the workouts whose WorkoutDay lies from startDate to endDate) and
+//   DeleteWorkoutsForAthlete; a wrong password gets a SOAP fault, a request it can't read a 400.
 //   Strava: POST /oauth/token, GET /api/v3/athlete.  SportTracks: POST /oauth2/token,
 //   GET /api/v2/user.  A token is issued for any code when the client secret is right.
 // Start: dotnet run --project stubs/ServiceStandIn -- PORT USER PASSWORD CLIENTSECRET ATHLETE
@@ -67,7 +68,11 @@ public sealed class StandInServer : IDisposable
             {
                 context = await listener.GetContextAsync();
             }
-            catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException)
+            catch (HttpListenerException)
+            {
+                return;
+            }
+            catch (ObjectDisposedException)
             {
                 return;
             }
@@ -92,7 +97,17 @@ public sealed class StandInServer : IDisposable
                 else
                 {
                     type = "text/xml; charset=utf-8";
-                    answer = SoapAnswer(XDocument.Parse(body), out status);
+                    try
+                    {
+                        answer = SoapAnswer(XDocument.Parse(body), out status);
+                    }
+                    catch (Exception e)
+                    {
+                        // Not a SOAP call (a browser's GET of the sign-in page, say): an error answer.
+                        status = 400;
+                        type = "text/plain";
+                        answer = "The stand-in cannot read this request: " + e.Message;
+                    }
                 }
             }
             byte[] bytes = Encoding.UTF8.GetBytes(answer);
@@ -162,7 +177,9 @@ public sealed class StandInServer : IDisposable
                 result = added;
                 break;
             case "GetWorkoutsForAthlete":
-                result = stored.ToList();
+                DateTime from = ((DateTime)call.Element(Log + "startDate")).Date, to = ((DateTime)call.Element(Log + "endDate")).Date;
+                result = stored.Where(w => w.Element(Log + "WorkoutDay") != null
+                    && ((DateTime)w.Element(Log + "WorkoutDay")).Date >= from && ((DateTime)w.Element(Log + "WorkoutDay")).Date <= to).ToList();
                 break;
             case "DeleteWorkoutsForAthlete":
                 HashSet<string> ids = new HashSet<string>(call.Element(Log + "workoutIds").Elements().Select(i => i.Value));

@@ -24,11 +24,15 @@ public class PowerStatisticsTests
     }
 
     [Fact]
-    public void BestEffortsOfAnEmptyOrShortRide()
+    public void BestEffortsOfAnEmptyShortOrSteadyRide()
     {
         Assert.Empty(IntervalBuilder.BuildIntervals(new DisplayDataList<BikePowerDisplayData>(), DateTime.Now));
         // A window longer than the ride is never reported.
         Assert.Equal(new[] { 5, 10 }, IntervalBuilder.BuildIntervals(TestData.PowerSeconds(12, 150), DateTime.Now).Select(e => e.IntervalLengthInSeconds));
+        // Records are found at one-second resolution, where every sample on a whole second counts
+        // in that second (2.05 minutes is second 123).
+        var steady = PowerStatistics.FilterDisplayDataZeroPower(TestData.PowerSeconds(300, 200), TimeSpan.FromSeconds(1));
+        Assert.All(IntervalBuilder.BuildIntervals(steady, DateTime.Now), e => Assert.Equal(200, e.Power, 6));
     }
 
     [Fact]
@@ -38,10 +42,10 @@ public class PowerStatisticsTests
         Assert.Equal(0.8, PowerStatistics.ComputeIntensityFactor(steady, 250), 6);
         Assert.Equal(0, PowerStatistics.ComputeIntensityFactor(new List<DisplayDataBase>(), 250));
 
-        // One minute at 100 W, one at 300 W: the fourth-power mean lies above the plain mean.
+        // 60 s at 0.5 FTP, then 61 s at 1.5 FTP; each rolling average covers the last 30 samples:
+        // the mean of the fourth powers of those averages, to the power of a quarter.
         var uneven = TestData.PowerSeconds(120, 100, burstStart: 60, burstLength: 61, burstPower: 300).Cast<DisplayDataBase>().ToList();
-        double unevenFactor = PowerStatistics.ComputeIntensityFactor(uneven, 200);
-        Assert.InRange(unevenFactor, 1.05, 1.5);
+        Assert.Equal(1.146, PowerStatistics.ComputeIntensityFactor(uneven, 200), 3);
 
         var targets = new DisplayDataList<TargetValuesDisplayData>();
         for (int s = 0; s <= 120; s++)

@@ -9,6 +9,15 @@ using Xunit;
 static class TestData
 {
     /// <summary>
+    /// Before any test runs, the data folder (and the log in it) is a temporary one.
+    /// </summary>
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void UseTemporaryDataRoot()
+    {
+        UseNewDataRoot();
+    }
+
+    /// <summary>
     /// Points the program's data folder at a new empty temporary folder.
     /// </summary>
     public static string UseNewDataRoot()

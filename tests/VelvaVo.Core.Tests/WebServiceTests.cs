@@ -13,6 +13,8 @@ using Xunit;
 
 public class WebServiceTests : IDisposable
 {
+    private static readonly TimeSpan Bound = TimeSpan.FromSeconds(30);
+
     private readonly StandInServer server;
 
     public WebServiceTests()
@@ -43,8 +45,8 @@ public class WebServiceTests : IDisposable
 
         Workout[] added = client.AddWorkoutsForAthlete("ann", "secret", new[]
         {
-            new Workout { WorkoutTypeDescription = "Bike", PowerAverage = 210, TimeTotalInSeconds = 3600 },
-            new Workout { WorkoutTypeDescription = "Bike", PowerAverage = 180, HeartRateAverage = 130 },
+            new Workout { WorkoutDay = DateTime.Today, WorkoutTypeDescription = "Bike", PowerAverage = 210, TimeTotalInSeconds = 3600 },
+            new Workout { WorkoutDay = DateTime.Today, WorkoutTypeDescription = "Bike", PowerAverage = 180, HeartRateAverage = 130 },
         });
         Workout[] stored = client.GetWorkoutsForAthlete("ann", "secret", DateTime.Today.AddDays(-1), DateTime.Today);
 
@@ -64,6 +66,7 @@ public class WebServiceTests : IDisposable
         var done = new TaskCompletionSource<GetWorkoutsForAthleteCompletedEventArgs>();
         client.GetWorkoutsForAthleteCompleted += (s, e) => done.SetResult(e);
         Task.Run(() => client.GetWorkoutsForAthleteAsync("ann", "wrong", DateTime.Today, DateTime.Today, "state"));
+        Assert.True(done.Task.Wait(Bound));
         GetWorkoutsForAthleteCompletedEventArgs args = done.Task.Result;
         Assert.Equal("state", args.UserState);
         Assert.IsAssignableFrom<FaultException>(args.Error);
@@ -71,6 +74,7 @@ public class WebServiceTests : IDisposable
         var version = new TaskCompletionSource<string>();
         client.VersionCompleted += (s, e) => version.SetResult(e.Result);
         Task.Run(() => client.VersionAsync());
+        Assert.True(version.Task.Wait(Bound));
         Assert.Equal("1.0", version.Task.Result);
 
         var fault = Assert.ThrowsAny<FaultException>(() => client.AuthenticateAccount("ann", "wrong"));
@@ -85,16 +89,16 @@ public class WebServiceTests : IDisposable
         Settings.Default.SportTracksBaseUrl = server.BaseUrl;
         Settings.Default.SportTracksClientSecret = "client-secret";
 
-        string stravaToken = await Strava.GetAccessToken("code-1");
-        Assert.Equal("Ann Rider", await Strava.GetAthleteName(stravaToken));
+        string stravaToken = await Strava.GetAccessToken("code-1").WaitAsync(Bound);
+        Assert.Equal("Ann Rider", await Strava.GetAthleteName(stravaToken).WaitAsync(Bound));
         Assert.StartsWith(server.BaseUrl + "/oauth/authorize?", Strava.GetAuthorizationUrl());
 
-        string refresh = await SportTracks.GetRefreshToken("code-2");
-        SportTracks.Token token = await SportTracks.RefreshAccessToken(refresh);
-        Assert.Equal("Ann Rider", await SportTracks.GetAthleteName(token.AccessToken));
+        string refresh = await SportTracks.GetRefreshToken("code-2").WaitAsync(Bound);
+        SportTracks.Token token = await SportTracks.RefreshAccessToken(refresh).WaitAsync(Bound);
+        Assert.Equal("Ann Rider", await SportTracks.GetAthleteName(token.AccessToken).WaitAsync(Bound));
 
-        await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => Strava.GetAthleteName("not-a-token"));
+        await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => Strava.GetAthleteName("not-a-token").WaitAsync(Bound));
         Settings.Default.StravaClientSecret = "wrong";
-        await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => Strava.GetAccessToken("code-3"));
+        await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => Strava.GetAccessToken("code-3").WaitAsync(Bound));
     }
 }

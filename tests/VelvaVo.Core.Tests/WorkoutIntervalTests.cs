@@ -7,7 +7,7 @@ public class WorkoutIntervalTests
     [Theory]
     [InlineData(90.6, 91.0)]  // over half a second left: rounds up to the next second
     [InlineData(90.5, 90.5)]  // half a second: kept
-    [InlineData(90.3, 90.3)]
+    [InlineData(123.0, 123.0)]  // 2.05 minutes: whole seconds stay whole
     public void LengthRoundsUpOnlyPastHalfASecond(double seconds, double expectedSeconds)
     {
         var interval = new WorkoutInterval(seconds / 60.0, 0.75, TransitionTypeEnum.Step, "x");

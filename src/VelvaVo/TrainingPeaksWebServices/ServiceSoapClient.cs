@@ -335,6 +335,7 @@ namespace VelvaVo.TrainingPeaksWebServices {
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logStepsCompletedHandler;
 
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSkinFoldCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSPO2CompletedHandler;
 
@@ -383,7 +384,8 @@ namespace VelvaVo.TrainingPeaksWebServices {
         private System.EventHandler<GetAccessibleAthletesCompletedEventArgs> getAccessibleAthletesCompletedHandler;
         
         /// <remarks/>
-        public ServiceSoapClient() {
+        public ServiceSoapClient() : 
+                base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(VelvaVo.Properties.Settings.Default.TrainingLogServiceUrl)) {
         }
         
         /// <remarks/>

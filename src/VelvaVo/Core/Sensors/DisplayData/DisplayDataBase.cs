@@ -22,13 +22,16 @@ namespace VelvaVo.Core.Sensors.DisplayData
         public virtual double MainValue { get; set; }
 
         /// <summary>
-        /// Sets this sample's values to the averages of the given samples of the same type.
+        /// A shallow copy of this sample.
         /// </summary>
         internal DisplayDataBase Copy()
         {
             return (DisplayDataBase)MemberwiseClone();
         }
 
+        /// <summary>
+        /// Sets this sample's values to the averages of the given samples of the same type.
+        /// </summary>
         internal virtual void AverageOf(IList<DisplayDataBase> samples)
         {
             MainValue = samples.Average(s => s.MainValue);
@@ -217,10 +220,28 @@ namespace VelvaVo.Core.Sensors.DisplayData
     /// </summary>
     public sealed class BikeDisplayData
     {
-        public BikePowerDisplayData PowerData { get; set; } = new BikePowerDisplayData();
+        private BikePowerDisplayData powerData = new BikePowerDisplayData();
 
-        public BikeCadenceDisplayData CadenceData { get; set; } = new BikeCadenceDisplayData();
+        public BikePowerDisplayData PowerData
+        {
+            get { return powerData; }
+            set { powerData = value; }
+        }
 
-        public BikeSpeedDisplayData SpeedData { get; set; } = new BikeSpeedDisplayData();
+        private BikeCadenceDisplayData cadenceData = new BikeCadenceDisplayData();
+
+        public BikeCadenceDisplayData CadenceData
+        {
+            get { return cadenceData; }
+            set { cadenceData = value; }
+        }
+
+        private BikeSpeedDisplayData speedData = new BikeSpeedDisplayData();
+
+        public BikeSpeedDisplayData SpeedData
+        {
+            get { return speedData; }
+            set { speedData = value; }
+        }
     }
 }

@@ -55,13 +55,14 @@ namespace VelvaVo.Core.Sensors.DisplayData
 
         /// <summary>
         /// One sample per time span that holds samples, timed at the span's start, with the
-        /// average of the samples in it.
+        /// average of the samples in it. A sample on a span's start belongs to that span, whatever
+        /// the float rounding of its time.
         /// </summary>
         public DisplayDataList<T> GetAverageValuesPerTimeSpan(TimeSpan span)
         {
             DisplayDataList<T> result = new DisplayDataList<T>();
             double spanMinutes = span.TotalMinutes;
-            foreach (var bucket in this.GroupBy(d => Math.Floor(d.ElapsedMinutes / spanMinutes)))
+            foreach (var bucket in this.GroupBy(d => Math.Floor(Math.Round(d.ElapsedMinutes / spanMinutes, 9))))
             {
                 List<DisplayDataBase> samples = bucket.Cast<DisplayDataBase>().ToList();
                 T average = (T)samples[0].Copy();
