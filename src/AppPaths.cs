@@ -32,7 +32,12 @@ public sealed class AppPaths
         get { return dataRoot; }
     }
 
-    public List<WebVideoService> WebVideoServices { get; } = new List<WebVideoService>();
+    private readonly List<WebVideoService> webVideoServices = new List<WebVideoService>();
+
+    public List<WebVideoService> WebVideoServices
+    {
+        get { return webVideoServices; }
+    }
 
     public WebVideoService SelectedWebVideoService { get; set; }
 

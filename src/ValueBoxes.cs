@@ -11,7 +11,7 @@ internal abstract class ValueBox<T> : ObjectNode
   public override object Value
   {
     get { return this.Stored; }
-    set { this.Stored = value is T typed ? typed : (T)System.Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture); }
+    set { this.Stored = value is T ? (T)value : (T)System.Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture); }
   }
 
   public override ObjectNode CopyFrom(ObjectNode from)
@@ -29,72 +29,72 @@ internal abstract class ValueBox<T> : ObjectNode
 
 internal sealed class BooleanBox : ValueBox<bool>
 {
-  public bool BoolValue { get { return Stored; } set { Stored = value; } }
+  public bool BoolValue { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.Boolean; } }
 }
 
 internal sealed class SByteBox : ValueBox<sbyte>
 {
-  public sbyte SByteValue { get { return Stored; } set { Stored = value; } }
+  public sbyte SByteValue { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.SByte; } }
 }
 
 internal sealed class ByteBox : ValueBox<byte>
 {
-  public byte ByteValue { get { return Stored; } set { Stored = value; } }
+  public byte ByteValue { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.Byte; } }
 }
 
 internal sealed class Int16Box : ValueBox<short>
 {
-  public short Int16Value { get { return Stored; } set { Stored = value; } }
+  public short Int16Value { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.Int16; } }
 }
 
 internal sealed class UInt16Box : ValueBox<ushort>
 {
-  public ushort UInt16Value { get { return Stored; } set { Stored = value; } }
+  public ushort UInt16Value { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.UInt16; } }
 }
 
 internal sealed class Int32Box : ValueBox<int>
 {
-  public int Int32Value { get { return Stored; } set { Stored = value; } }
+  public int Int32Value { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.Int32; } }
 }
 
 internal sealed class Int64Box : ValueBox<long>
 {
-  public long Int64Value { get { return Stored; } set { Stored = value; } }
+  public long Int64Value { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.Int64; } }
 }
 
 internal sealed class UInt64Box : ValueBox<ulong>
 {
-  public ulong UInt64Value { get { return Stored; } set { Stored = value; } }
+  public ulong UInt64Value { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.UInt64; } }
 }
 
 internal sealed class DoubleBox : ValueBox<double>
 {
-  public double DoubleValue { get { return Stored; } set { Stored = value; } }
+  public double DoubleValue { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.Double; } }
 }
 
 internal sealed class IntPtrBox : ValueBox<System.IntPtr>
 {
-  public System.IntPtr NativeIntValue { get { return Stored; } set { Stored = value; } }
+  public System.IntPtr NativeIntValue { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.IntPtr; } }
 }
 
 internal sealed class NativeUIntBox : ValueBox<System.UIntPtr>
 {
-  public System.UIntPtr NativeUIntValue { get { return Stored; } set { Stored = value; } }
+  public System.UIntPtr NativeUIntValue { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.UIntPtr; } }
 }
 
 internal sealed class ObjectBox : ValueBox<object>
 {
-  public object ObjectValue { get { return Stored; } set { Stored = value; } }
+  public object ObjectValue { get { return Stored; } }
   public override ValueKind Kind { get { return ValueKind.Object; } }
 }

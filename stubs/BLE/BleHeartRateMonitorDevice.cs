@@ -17,7 +17,13 @@ namespace VelvaVo.Sensors.BLE
         public string DeviceDescription { get { return "Bluetooth Smart Heart Rate Monitor"; } }
         public string InternalDeviceName { get { return "BleHeartRate"; } }
         public string DeviceIdentifier { get { return string.IsNullOrEmpty(UniqueDeviceIdentifier) ? DeviceBase.UnpairedDeviceText : UniqueDeviceIdentifier; } }
-        public string UniqueDeviceIdentifier { get; set; } = string.Empty;
+        private string uniqueDeviceIdentifier = string.Empty;
+
+        public string UniqueDeviceIdentifier
+        {
+            get { return uniqueDeviceIdentifier; }
+            set { uniqueDeviceIdentifier = value; }
+        }
 
         /// <summary>
         /// The straps in reach: none here.

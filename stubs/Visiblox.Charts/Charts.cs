@@ -53,8 +53,10 @@ namespace Visiblox.Charts
             get { return Range ?? new DoubleRange(0, 0); }
         }
 
-        public bool ShowAxis { get; set; } = true;
-        public bool ShowMajorGridlines { get; set; } = true;
+        private bool showAxis = true, showMajorGridlines = true;
+
+        public bool ShowAxis { get { return showAxis; } set { showAxis = value; } }
+        public bool ShowMajorGridlines { get { return showMajorGridlines; } set { showMajorGridlines = value; } }
         public bool ShowMinorGridlines { get; set; }
 
         protected virtual string GetFormattedDataValueInternal(double value, string format)
@@ -168,17 +170,21 @@ namespace Visiblox.Charts
     [ContentProperty("Behaviours")]
     public class BehaviourManager : FrameworkElement
     {
-        public List<FrameworkElement> Behaviours { get; } = new List<FrameworkElement>();
+        private readonly List<FrameworkElement> behaviours = new List<FrameworkElement>();
+
+        public List<FrameworkElement> Behaviours { get { return behaviours; } }
     }
 
     public class TrackballBehaviour : FrameworkElement, INotifyPropertyChanged
     {
+        private readonly List<IDataPoint> currentPoints = new List<IDataPoint>();
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
         /// The point of each series under the trackball.
         /// </summary>
-        public List<IDataPoint> CurrentPoints { get; } = new List<IDataPoint>();
+        public List<IDataPoint> CurrentPoints { get { return currentPoints; } }
     }
 
     public class ZoomBehaviour : FrameworkElement
@@ -197,8 +203,11 @@ namespace Visiblox.Charts
     {
         public IAxis XAxis { get; set; }
         public IAxis YAxis { get; set; }
-        public List<IAxis> AdditionalSecondaryYAxes { get; } = new List<IAxis>();
-        public List<IChartSeries> Series { get; } = new List<IChartSeries>();
+        private readonly List<IAxis> additionalSecondaryYAxes = new List<IAxis>();
+        private readonly List<IChartSeries> series = new List<IChartSeries>();
+
+        public List<IAxis> AdditionalSecondaryYAxes { get { return additionalSecondaryYAxes; } }
+        public List<IChartSeries> Series { get { return series; } }
         public BehaviourManager Behaviour { get; set; }
     }
 }

@@ -25,7 +25,10 @@ namespace App.Profiles
 
         public void RaiseAction(object sender, ActionEventArgs e)
         {
-            ActionRequested?.Invoke(sender, e);
+            if (ActionRequested != null)
+            {
+                ActionRequested(sender, e);
+            }
         }
 
         protected void FireCloseBoundContent(object sender, ActionEventArgs e)
@@ -46,21 +49,23 @@ namespace App.Profiles
     }
 
     /// <summary>
-    /// A training plan: its author, description and weeks.
+    /// A training plan: its description and weeks. The author is not shown.
     /// </summary>
     public sealed class TrainingPlan
     {
+        private readonly System.Collections.Generic.List<TrainingWeekViewModel> weeks = new System.Collections.Generic.List<TrainingWeekViewModel>();
+
         public TrainingPlan(string author, string description)
         {
-            Author = author;
             Description = description;
         }
 
-        public string Author { get; private set; }
-
         public string Description { get; private set; }
 
-        public System.Collections.Generic.List<TrainingWeekViewModel> Weeks { get; } = new System.Collections.Generic.List<TrainingWeekViewModel>();
+        public System.Collections.Generic.List<TrainingWeekViewModel> Weeks
+        {
+            get { return weeks; }
+        }
     }
 
     /// <summary>

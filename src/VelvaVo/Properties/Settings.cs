@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Text.Json;
 
@@ -17,38 +16,54 @@ namespace VelvaVo.Properties
             get { return defaultInstance ?? (defaultInstance = Load()); }
         }
 
+        public Settings()
+        {
+            HistorySmoothingSeconds = 5;
+            NumberOfUsers = 1;
+            UserProfileNames = string.Empty;
+            BikeProfileNames = string.Empty;
+            ContentType = string.Empty;
+            TrainingLogServiceUrl = "http://localhost:8090/TPWebServices/service.asmx";
+            StravaBaseUrl = "https://www.strava.com";
+            StravaClientId = string.Empty;
+            StravaClientSecret = string.Empty;
+            SportTracksBaseUrl = "https://api.sporttracks.mobi";
+            SportTracksClientId = string.Empty;
+            SportTracksClientSecret = string.Empty;
+        }
+
         public bool IsMetric { get; set; }
 
         public bool IsDisplayRRHeartRate { get; set; }
 
-        public int HistorySmoothingSeconds { get; set; } = 5;
+        public int HistorySmoothingSeconds { get; set; }
 
         public int WorkoutHudFontSizeIndex { get; set; }
 
-        public short NumberOfUsers { get; set; } = 1;
+        public short NumberOfUsers { get; set; }
 
-        public string UserProfileNames { get; set; } = string.Empty;
+        public string UserProfileNames { get; set; }
 
-        public string BikeProfileNames { get; set; } = string.Empty;
+        public string BikeProfileNames { get; set; }
 
-        public string ContentType { get; set; } = string.Empty;
+        public string ContentType { get; set; }
 
         /// <summary>
         /// The online training log's SOAP endpoint.
         /// </summary>
-        public string TrainingLogServiceUrl { get; set; } = "http://localhost:8090/TPWebServices/service.asmx";
+        public string TrainingLogServiceUrl { get; set; }
 
-        public string StravaBaseUrl { get; set; } = "https://www.strava.com";
+        public string StravaBaseUrl { get; set; }
 
-        public string StravaClientId { get; set; } = string.Empty;
+        public string StravaClientId { get; set; }
 
-        public string StravaClientSecret { get; set; } = string.Empty;
+        public string StravaClientSecret { get; set; }
 
-        public string SportTracksBaseUrl { get; set; } = "https://api.sporttracks.mobi";
+        public string SportTracksBaseUrl { get; set; }
 
-        public string SportTracksClientId { get; set; } = string.Empty;
+        public string SportTracksClientId { get; set; }
 
-        public string SportTracksClientSecret { get; set; } = string.Empty;
+        public string SportTracksClientSecret { get; set; }
 
         private static string FilePath
         {
@@ -67,7 +82,11 @@ namespace VelvaVo.Properties
             {
                 return JsonSerializer.Deserialize<Settings>(File.ReadAllText(FilePath)) ?? new Settings();
             }
-            catch (Exception e) when (e is IOException || e is JsonException)
+            catch (IOException)
+            {
+                return new Settings();
+            }
+            catch (JsonException)
             {
                 return new Settings();
             }

@@ -99,7 +99,13 @@ namespace VelvaVo.Core.Sensors
         public string DeviceDescription { get { return "None"; } }
         public string InternalDeviceName { get { return InternalName; } }
         public string DeviceIdentifier { get { return string.Empty; } }
-        public string UniqueDeviceIdentifier { get; set; } = string.Empty;
+        private string uniqueDeviceIdentifier = string.Empty;
+
+        public string UniqueDeviceIdentifier
+        {
+            get { return uniqueDeviceIdentifier; }
+            set { uniqueDeviceIdentifier = value; }
+        }
 
         public void ConnectToDevice()
         {

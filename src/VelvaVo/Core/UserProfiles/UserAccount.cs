@@ -1,7 +1,7 @@
 namespace VelvaVo.Core.UserProfiles
 {
     /// <summary>
-    /// The kind of account the ride screen rides under.
+    /// The account the ride screen rides under; its kind is not read.
     /// </summary>
     public sealed class UserAccount
     {
@@ -12,9 +12,6 @@ namespace VelvaVo.Core.UserProfiles
 
         public UserAccount(AthleteType type)
         {
-            Type = type;
         }
-
-        public AthleteType Type { get; private set; }
     }
 }
