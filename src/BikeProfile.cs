@@ -9,8 +9,8 @@ using VelvaVo.Core.Sensors;
 using VelvaVo.Core.ViewModels;
 
 /// <summary>
-/// View model for one bike setup. Cadence, speed and power each point at a registered service,
-/// found by its internal device name; sources that share a name are treated as one device.
+/// View model for one bike setup. Cadence, speed and power each hold a copy of a registered
+/// service, found by its internal device name; sources that share a name share one device.
 /// </summary>
 public sealed class BikeProfile : ViewModelBase
 {
@@ -29,21 +29,21 @@ public sealed class BikeProfile : ViewModelBase
     private ushort transmitBikePowerDeviceId = 12345;
 
     /// <summary>
-    /// Takes the first trainer and the first registered service of each kind, so those lists must
-    /// not be empty or First() throws. The source setters run here, which look the service up again
+    /// Takes the first trainer and a copy of the first registered service of each kind, so those
+    /// lists must not be empty or First() throws. The source setters run here, which look the service up again
     /// and copy identifiers.
     /// </summary>
     public BikeProfile()
     {
         MyTrainer = TrainerInformationList.First();
         IsFakeBikeProfile = false;
-        CadenceServiceDevice = ServiceFactory<ICadenceService>.GetAllServices().First();
+        CadenceServiceDevice = OwnDevice(ServiceFactory<ICadenceService>.GetAllServices().First());
         CadenceSource = CadenceServiceDevice.InternalDeviceName;
 
-        SpeedServiceDevice = ServiceFactory<ISpeedService>.GetAllServices().First();
+        SpeedServiceDevice = OwnDevice(ServiceFactory<ISpeedService>.GetAllServices().First());
         SpeedSource = SpeedServiceDevice.InternalDeviceName;
 
-        PowerServiceDevice = ServiceFactory<IPowerService>.GetAllServices().First();
+        PowerServiceDevice = OwnDevice(ServiceFactory<IPowerService>.GetAllServices().First());
         PowerSource = PowerServiceDevice.InternalDeviceName;
         IsProfileOldVersion = false;
     }//BikeProfile
@@ -272,7 +272,7 @@ public sealed class BikeProfile : ViewModelBase
             {
                 if (service.InternalDeviceName == cadenceSource)
                 {
-                    CadenceServiceDevice = service;
+                    CadenceServiceDevice = OwnDevice(service);
                     foundMatch = true;
                     break;
                 }//if
@@ -304,7 +304,7 @@ public sealed class BikeProfile : ViewModelBase
             {
                 if (service.InternalDeviceName == speedSource)
                 {
-                    SpeedServiceDevice = service;
+                    SpeedServiceDevice = OwnDevice(service);
                     foundMatch = true;
                     break;
                 }//if
@@ -336,7 +336,7 @@ public sealed class BikeProfile : ViewModelBase
             {
                 if (service.InternalDeviceName == powerSource)
                 {
-                    PowerServiceDevice = service;
+                    PowerServiceDevice = OwnDevice(service);
                     foundMatch = true;
                     break;
                 }//if
@@ -527,6 +527,22 @@ public sealed class BikeProfile : ViewModelBase
     }//CountSensors
 
     /// <summary>
+    /// This profile's own device for a registered service: the one another of its sources holds
+    /// under that name, else a copy, so no two profiles share a device.
+    /// </summary>
+    private T OwnDevice<T>(T service) where T : class, IDeviceBase
+    {
+        foreach (IDeviceBase device in new IDeviceBase[] { powerServiceDevice, speedServiceDevice, cadenceServiceDevice })
+        {
+            if (device is T && device.InternalDeviceName == service.InternalDeviceName)
+            {
+                return (T)device;
+            }
+        }
+        return (T)service.DeepClone();
+    }
+
+    /// <summary>
     /// Does nothing until the devices exist. During construction the power device is still null, so
     /// the early calls from the source setters return here.
     /// </summary>
@@ -625,7 +641,7 @@ public sealed class BikeProfile : ViewModelBase
 
     /// <summary>
     /// The service devices are deep-cloned so the copy's identifiers change independently. Fields
-    /// are set directly because the source setters would swap in the shared registered services.
+    /// are set directly because the source setters would swap in new copies of the services.
     /// The trainer object is shared, not copied.
     /// </summary>
     public BikeProfile Clone()

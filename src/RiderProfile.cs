@@ -22,6 +22,12 @@ public sealed class RiderProfile : ViewModelBase
     private int ftp = 200;
     private double ftpScalingValue = 1.0;
     private IHeartRateService heartRateServiceDevice = NewHeartRateDevice(HeartRateMonitorSourceEnum.AntHeartRateMonitor);
+    private string stravaAccessToken = string.Empty;
+    private string stravaName = string.Empty;
+    private string sportTracksRefreshToken = string.Empty;
+    private string sportTracksName = string.Empty;
+    private List<BestEffort> personalRecords = new List<BestEffort>();
+    private ushort muscleOxygenDeviceId;
 
     public RiderProfile()
     {
@@ -122,7 +128,11 @@ public sealed class RiderProfile : ViewModelBase
     /// <summary>
     /// The paired muscle oxygen sensor's device number; 0 when there is none.
     /// </summary>
-    public ushort MuscleOxygenDeviceId { get; set; }
+    public ushort MuscleOxygenDeviceId
+    {
+        get { return muscleOxygenDeviceId; }
+        set { muscleOxygenDeviceId = value; OnPropertyChanged("MuscleOxygenDeviceId"); }
+    }
 
     /// <summary>
     /// The ANT sensors the rider brings: a paired ANT heart rate monitor and a muscle oxygen
@@ -148,19 +158,39 @@ public sealed class RiderProfile : ViewModelBase
         get { return NumSensors; }
     }
 
-    public string StravaAccessToken { get; set; } = string.Empty;
+    public string StravaAccessToken
+    {
+        get { return stravaAccessToken; }
+        set { stravaAccessToken = value; }
+    }
 
-    public string StravaName { get; set; } = string.Empty;
+    public string StravaName
+    {
+        get { return stravaName; }
+        set { stravaName = value; }
+    }
 
-    public string SportTracksRefreshToken { get; set; } = string.Empty;
+    public string SportTracksRefreshToken
+    {
+        get { return sportTracksRefreshToken; }
+        set { sportTracksRefreshToken = value; }
+    }
 
-    public string SportTracksName { get; set; } = string.Empty;
+    public string SportTracksName
+    {
+        get { return sportTracksName; }
+        set { sportTracksName = value; }
+    }
 
     /// <summary>
     /// Every record the rider has set, oldest first.
     /// </summary>
     [JsonIgnore]
-    public List<BestEffort> PersonalRecords { get; private set; } = new List<BestEffort>();
+    public List<BestEffort> PersonalRecords
+    {
+        get { return personalRecords; }
+        private set { personalRecords = value; }
+    }
 
     /// <summary>
     /// The standing record of each interval length: the highest power set over it.

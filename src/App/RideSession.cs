@@ -74,6 +74,17 @@ namespace VelvaVo
             }
             foreach (IDeviceBase sensor in sensors)
             {
+                // The sensors that count wheel revolutions compute speed with the bike's wheel.
+                AntBikeSensor powerMeter = sensor as AntBikeSensor;
+                CadenceSpeedSensor speedSensor = sensor as CadenceSpeedSensor;
+                if (powerMeter != null)
+                {
+                    powerMeter.WheelCircumferenceInMeters = bike.WheelCircumferenceInMeters;
+                }
+                if (speedSensor != null)
+                {
+                    speedSensor.WheelCircumferenceInMeters = bike.WheelCircumferenceInMeters;
+                }
                 sensor.ConnectToDevice();
             }
             if (rider.MuscleOxygenDeviceId != 0)
@@ -157,7 +168,11 @@ namespace VelvaVo
             foreach (IDeviceBase sensor in sensors)
             {
                 sensor.Dispose();
-                (sensor as AntDeviceBase)?.ReleaseChannel();
+                AntDeviceBase antSensor = sensor as AntDeviceBase;
+                if (antSensor != null)
+                {
+                    antSensor.ReleaseChannel();
+                }
             }
             sensors.Clear();
             dashboard.FlushSamples();

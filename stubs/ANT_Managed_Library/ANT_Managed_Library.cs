@@ -14,7 +14,6 @@ namespace ANT_Managed_Library
         public enum ChannelType : byte
         {
             BASE_Slave_Receive_0x00 = 0x00,
-            BASE_Master_Transmit_0x10 = 0x10,
         }
 
         public enum ANTMessageID : byte
@@ -103,7 +102,10 @@ namespace ANT_Managed_Library
         /// </summary>
         public void deliverMessage(ANT_Response response)
         {
-            channelResponse?.Invoke(response);
+            if (channelResponse != null)
+            {
+                channelResponse(response);
+            }
         }
     }
 

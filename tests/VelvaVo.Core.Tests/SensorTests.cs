@@ -194,21 +194,34 @@ public class SensorTests
         new CadenceSensor().InitializeAntNetwork();
         var device = AntDeviceBase.AntController.Device;
         var openBefore = Enumerable.Range(0, device.getNumChannels()).Where(i => device.getChannel(i).isOpen).ToList();
+        int requestsBefore = device.requestedMessages.Count;
         AntDeviceBase.SearchTime = TimeSpan.FromSeconds(1);
         Task<List<IDeviceBase>> search = Task.Run(() => new CadenceSensor().SearchForDevices());
 
         ANT_Channel channel = null;
         Assert.True(SpinWait.SpinUntil(() => (channel = Enumerable.Range(0, device.getNumChannels()).Select(device.getChannel)
-            .FirstOrDefault(c => c.isOpen && c.deviceNumber == 0 && !openBefore.Contains(c.channelNumber))) != null, 2000));
-        Thread.Sleep(100);   // the search listens right after it opens the channel
-        foreach (ushort heard in new ushort[] { 501, 502, 501 })
+            .FirstOrDefault(c => c.isOpen && c.deviceNumber == 0 && !openBefore.Contains(c.channelNumber))) != null, 5000));
+        // A plain page names no sender: the search asks for the channel id, and hears the reply.
+        Assert.True(SpinWait.SpinUntil(() =>
         {
-            channel.deliverMessage(new ANT_Response(0x5D, new byte[] { channel.channelNumber, (byte)heard, (byte)(heard >> 8), 57, 0, 0, 0, 0, 0, 0, 0, 0, 0 }));
-        }
+            channel.deliverMessage(new ANT_Response(0x4E, new byte[] { channel.channelNumber, 0, 0, 0, 0, 0, 0, 0, 0 }));
+            return device.requestedMessages.Count > requestsBefore;
+        }, 5000));
+        Assert.Equal((channel.channelNumber, ANT_ReferenceLibrary.RequestMessageID.CHANNEL_ID_0x51), device.requestedMessages[requestsBefore]);
+        channel.deliverMessage(new ANT_Response(0x51, new byte[] { channel.channelNumber, 0xF4, 0x01, 121, 0 }));   // 500
+        // Extended pages name their sender; they keep coming until the search ends.
+        Assert.True(SpinWait.SpinUntil(() =>
+        {
+            foreach (ushort heard in new ushort[] { 501, 502, 501 })
+            {
+                channel.deliverMessage(new ANT_Response(0x5D, new byte[] { channel.channelNumber, (byte)heard, (byte)(heard >> 8), 57, 0, 0, 0, 0, 0, 0, 0, 0, 0 }));
+            }
+            return search.Wait(20);
+        }, 30000));
 
         List<IDeviceBase> found = search.Result;
         Assert.All(found, d => Assert.IsType<CadenceSensor>(d));
-        Assert.Equal(new[] { "501", "502" }, found.Select(d => d.UniqueDeviceIdentifier));
+        Assert.Equal(new[] { "500", "501", "502" }, found.Select(d => d.UniqueDeviceIdentifier));
         Assert.False(channel.isOpen);
     }
 
@@ -220,16 +233,27 @@ public class SensorTests
         bike.PowerSource = new AntBikeSensor().InternalDeviceName;
         bike.SpeedSource = new AntTrainerDevice().InternalDeviceName;
         bike.CadenceSource = new CadenceSensor().InternalDeviceName;
-        bike.PowerUniqueIdentifier = "321";
+        bike.PowerUniqueIdentifier = "1101";
         bike.CadenceUniqueIdentifier = "654";
         bike.SaveToFile();
+        var track = new BikeProfile("Track", 2.0);
+        track.PowerSource = track.SpeedSource = new AntBikeSensor().InternalDeviceName;
+        track.PowerUniqueIdentifier = "2101";
+        track.SaveToFile();
 
         List<BikeProfile> loaded = BikeProfile.LoadAll();
 
-        Assert.Equal(2, loaded.Count);
-        Assert.Equal(bike, loaded[0]);
-        Assert.Equal(("Road", 2100.0, "321", "654"), (loaded[0].Name, loaded[0].WheelCircumferenceInMm, loaded[0].PowerUniqueIdentifier, loaded[0].CadenceUniqueIdentifier));
-        Assert.Equal(AntTrainerDevice.DeviceNameText, loaded[0].SpeedSource);
-        Assert.True(loaded[1].IsFakeBikeProfile);
+        Assert.Equal(3, loaded.Count);
+        BikeProfile road = loaded.Single(b => b.Name == "Road"), trackLoaded = loaded.Single(b => b.Name == "Track");
+        Assert.Equal(bike, road);
+        Assert.Equal((2100.0, "1101", "654"), (road.WheelCircumferenceInMm, road.PowerUniqueIdentifier, road.CadenceUniqueIdentifier));
+        Assert.Equal(AntTrainerDevice.DeviceNameText, road.SpeedSource);
+        Assert.Equal("2101", trackLoaded.PowerUniqueIdentifier);
+        // Sources that name one device share one object; a new profile starts unpaired.
+        Assert.Same(trackLoaded.PowerServiceDevice, trackLoaded.SpeedServiceDevice);
+        var fresh = new BikeProfile();
+        fresh.PowerSource = new AntBikeSensor().InternalDeviceName;
+        Assert.Equal("0", fresh.PowerUniqueIdentifier);
+        Assert.True(loaded.Last().IsFakeBikeProfile);
     }
 }

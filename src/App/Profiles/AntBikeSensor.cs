@@ -1,3 +1,4 @@
+using VelvaVo.Core;
 using VelvaVo.Core.Sensors;
 using VelvaVo.Core.Sensors.DisplayData;
 using VelvaVo.Sensors.BLE;

@@ -569,7 +569,8 @@ namespace App.Profiles
         }
 
         /// <summary>
-        /// Only data pages are decoded, and every other response is ignored.
+        /// The channel id reply gives the device number; data pages are decoded, and every other
+        /// response is ignored.
         /// </summary>
         private void OnChannelResponse(ANT_Response response)
         {
@@ -594,12 +595,11 @@ namespace App.Profiles
                     //if we don't know the device id, request it when we receive a broadcast
                     AntController.Device.requestMessage(ChannelSettings.ChannelNumber, ANT_ReferenceLibrary.RequestMessageID.CHANNEL_ID_0x51);
                 }
-                var contents = new byte[8];
+                byte[] contents;
                 // In ANT data messages byte 0 is the channel number, so the 8-byte payload starts
                 // at index 1; in the extended ones the 4-byte channel id follows it first.
-                bool extended = response.responseID == (byte)ANT_ReferenceLibrary.ANTMessageID.EXT_BROADCAST_DATA_0x5D
-                    || response.responseID == (byte)ANT_ReferenceLibrary.ANTMessageID.EXT_ACKNOWLEDGED_DATA_0x5E;
-                Array.Copy(response.messageContents, extended ? 5 : 1, contents, 0, 8);
+                if (!TryReadPage(response, NetworkSettings.DefaultKeyNumber, out contents))
+                    return;
                 var decryptedMessage = RequesterCipher(DeviceId, contents);
                 // The low two bits of byte 0 give a sequence from 1 to 4. Only 1 and 2 carry speed
                 // and power.

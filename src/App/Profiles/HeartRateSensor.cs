@@ -44,14 +44,12 @@ namespace App.Profiles
             }
         }
 
-        public HeartRateMonitorViewModel CurrentHeartRateDeviceData
-        {
-            get { return this.currentDeviceData; }
-        }
-
         private void OnHeartRateDataUpdate(HeartRateDataEventArgs e)
         {
-            this.HeartRateDataUpdate?.Invoke(this, e);
+            if (this.HeartRateDataUpdate != null)
+            {
+                this.HeartRateDataUpdate(this, e);
+            }
         }
 
         public override void ConnectToDevice()
@@ -132,31 +130,13 @@ namespace App.Profiles
         /// Every page ends with the last beat's time (1/1024 s, bytes 4-5), the beat count (byte
         /// 6) and the computed heart rate (byte 7). A page is new when the beat count moved; the
         /// RR rate is the beats over the time between the last two beat times: 1 beat in 1024
-        /// ticks is 60. Bytes 1-3 depend on the page number.
+        /// ticks is 60. Bytes 1-3, which depend on the page number, are not read.
         /// </summary>
         private HeartRateDisplayData CalculateHeartRate(byte[] page, DateTime timeReceived)
         {
             HeartRateMonitorViewModel device = this.currentDeviceData;
-            switch (page[0] & 127)
-            {
-                case 1:
-                    device.CumulativeOperatingTime = page[1] + (page[2] << 8) + (page[3] << 16);
-                    break;
-                case 2:
-                    device.ManufacturerId = page[1];
-                    device.SerialNumber = page[2] + (page[3] << 8);
-                    break;
-                case 3:
-                    device.HardwareVersion = page[1];
-                    device.SoftwareVersion = page[2];
-                    device.ModelNumber = page[3];
-                    break;
-            }
-
             int eventTime = page[4] + (page[5] << 8);
             int beatCount = page[6];
-            device.ComputedHeartRate = page[7];
-            device.TimeReceived = timeReceived;
             if (beatCount == device.HeartBeatCount)
             {
                 return null;

@@ -370,6 +370,8 @@ namespace App.Profiles
             //kill all those extra hrms like a bad boss
             foreach (var d in AntMuscleOxygenMonitors) {
                 d.Dispose();
+                // A found muscle oxygen sensor holds the channel its constructor opened.
+                ((AntDeviceBase)d).ReleaseChannel();
             }
 
             foreach (var d in HeartRateServiceDevices) {

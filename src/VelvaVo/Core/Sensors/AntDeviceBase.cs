@@ -23,7 +23,12 @@ namespace VelvaVo.Core.Sensors
         /// </summary>
         public const double SensorTimeoutMilliseconds = 8000;
 
-        public static AntController AntController { get; } = new AntController();
+        private static readonly AntController antController = new AntController();
+
+        public static AntController AntController
+        {
+            get { return antController; }
+        }
 
         public ushort DeviceId { get; set; }
 
@@ -103,7 +108,7 @@ namespace VelvaVo.Core.Sensors
         }
 
         /// <summary>
-        /// Opens the channel in ChannelSettings on the next free channel number, and starts the
+        /// Opens the channel in ChannelSettings on the next channel number in turn, and starts the
         /// timeout.
         /// </summary>
         public void SetupAntChannel()
@@ -122,7 +127,7 @@ namespace VelvaVo.Core.Sensors
 
         /// <summary>
         /// True for a data message, with its 8-byte payload; the extended messages carry the
-        /// sender's channel id before it. key is the network key number the sensor listens with.
+        /// sender's channel id before it. key is not read.
         /// </summary>
         public bool TryReadPage(ANT_Response response, byte key, out byte[] page)
         {
@@ -181,7 +186,8 @@ namespace VelvaVo.Core.Sensors
         /// <summary>
         /// Listens on a wildcard channel of this sensor's kind for SearchTime, and returns one new
         /// sensor of the same kind per device number heard in the channel id of an extended data
-        /// message or a channel id reply.
+        /// message or a channel id reply. A plain data page, which names no sender, asks for the
+        /// channel id until a number is heard.
         /// </summary>
         public List<IDeviceBase> SearchForDevices()
         {
@@ -210,6 +216,12 @@ namespace VelvaVo.Core.Sensors
                             heard.Add(deviceNumber);
                         }
                     }
+                }
+                else if ((id == (byte)ANT_ReferenceLibrary.ANTMessageID.BROADCAST_DATA_0x4E
+                          || id == (byte)ANT_ReferenceLibrary.ANTMessageID.ACKNOWLEDGED_DATA_0x4F)
+                         && heard.Count == 0)
+                {
+                    AntController.Device.requestMessage(channel.channelNumber, ANT_ReferenceLibrary.RequestMessageID.CHANNEL_ID_0x51);
                 }
             };
             channel.channelResponse += listen;
