@@ -30,8 +30,9 @@ sealed class MessageDialogs
     /// </summary> 
     static public MessageBoxResult ShowMessageWithButtons(string MessageBoxText, string Title, MessageBoxButton SelectButtons)
     {
-        // The button captions default to OK and Cancel.
-        return ShowMessageWithButtonLabels(MessageBoxText, Title, SelectButtons, "OK", "Cancel");
+        // The button captions default to OK and Cancel, and to Yes and No for a question.
+        bool question = SelectButtons == MessageBoxButton.YesNo || SelectButtons == MessageBoxButton.YesNoCancel;
+        return ShowMessageWithButtonLabels(MessageBoxText, Title, SelectButtons, question ? "Yes" : "OK", question ? "No" : "Cancel");
     }
 
     /// <summary>

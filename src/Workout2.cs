@@ -496,29 +496,29 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
             // Preview generating on a background thread.
             Application.Current.Dispatcher.BeginInvoke((Action)(() =>
             {
-              try
-              {
-                RenderTargetBitmap renderTargetBitmap = job.workout.GeneratePreviewImage(job.width, job.height);
-                if (renderTargetBitmap != null)
+                try
                 {
-                    MemoryStream ms = new System.IO.MemoryStream();
-                    PngBitmapEncoder encoder = new PngBitmapEncoder();
-                    encoder.Frames.Add(BitmapFrame.Create(renderTargetBitmap));
-                    encoder.Save(ms);
-                    byte[] binaryData = ms.ToArray();
-                    job.label = Convert.ToBase64String(binaryData);
+                    RenderTargetBitmap renderTargetBitmap = job.workout.GeneratePreviewImage(job.width, job.height);
+                    if (renderTargetBitmap != null)
+                    {
+                        MemoryStream ms = new System.IO.MemoryStream();
+                        PngBitmapEncoder encoder = new PngBitmapEncoder();
+                        encoder.Frames.Add(BitmapFrame.Create(renderTargetBitmap));
+                        encoder.Save(ms);
+                        byte[] binaryData = ms.ToArray();
+                        job.label = Convert.ToBase64String(binaryData);
+                    }
+                    else
+                    {
+                        job.label = "";
+                    }
                 }
-                else
+                catch (Exception e)
                 {
+                    // A failed render gives an empty string, which ends the wait below.
+                    AppLogger.Log("Preview render failed: " + e.Message);
                     job.label = "";
                 }
-              }
-              catch (Exception e)
-              {
-                  // A failed render gives an empty string, which ends the wait below.
-                  AppLogger.Log("Preview render failed: " + e.Message);
-                  job.label = "";
-              }
             }));
 
             // Wait for job.label to be not null.

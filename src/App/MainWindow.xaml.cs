@@ -6,8 +6,9 @@ using VelvaVo.Profiles;
 namespace VelvaVo
 {
     /// <summary>
-    /// The main window: one tab per screen. Starting a workout in the library opens the ride
-    /// screen with the chosen workout, rider and bike; Start and Stop run the ride.
+    /// The main window: one tab per screen. The library is built anew from the saved profiles
+    /// each time it is shown; starting a workout there opens the ride screen with that workout and
+    /// the rider and bike chosen for slot 1. Start and Stop run the ride.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -23,20 +24,29 @@ namespace VelvaVo
             RidersTab.DataContext = new UserProfilesViewModel();
             Genders.ItemsSource = Enum.GetValues(typeof(GenderEnum));
             HeartRateSources.ItemsSource = Enum.GetValues(typeof(HeartRateMonitorSourceEnum));
-            Library.viewModel.ActionRequested += (sender, e) =>
+            Library.IsVisibleChanged += (sender, e) =>
             {
-                if (e.Action == "Close")
+                if (Library.IsVisible)
                 {
-                    workout = AppPaths.Instance.CurrentWorkout as Workout2 ?? workout;
-                    rider = Library.viewModel.UserProfiles[0] ?? rider;
-                    bike = Library.viewModel.BikeProfiles[0];
-                    Dashboard.UserProfile = rider;
-                    Dashboard.RebuildTargetValues(workout.WorkoutList);
-                    Dashboard.RefreshTargetSeries();
-                    RideTab.IsSelected = true;
+                    Library.viewModel = new WorkoutDefintionsViewModel();
+                    Library.DataContext = Library.viewModel;
+                    Library.viewModel.ActionRequested += OnLibraryAction;
                 }
             };
             Editor.AddNextStateHandler((sender, e) => EditorTab.IsSelected = true);
+        }
+
+        private void OnLibraryAction(object sender, ViewModelBase2.ActionEventArgs e)
+        {
+            if (e.Action == "Close")
+            {
+                workout = AppPaths.Instance.CurrentWorkout as Workout2 ?? workout;
+                rider = Library.viewModel.UserProfiles[0] ?? rider;
+                bike = Library.viewModel.BikeProfiles[0];
+                Dashboard.UserProfile = rider;
+                Dashboard.RebuildTargetValues(workout.WorkoutList);
+                RideTab.IsSelected = true;
+            }
         }
 
         private void Start_Click(object sender, RoutedEventArgs e)
@@ -63,7 +73,7 @@ namespace VelvaVo
             if (dialog.ShowDialog() == true)
             {
                 var view = new WorkoutDetailView(dialog.FileName);
-                // "AllView" asks for the list of rides again: the analysis tab's own view.
+                // "AllView" leaves the ride: the analysis tab is emptied.
                 view.AddNextStateHandler((s, args) =>
                 {
                     if (args.NextState == "AllView")

@@ -68,6 +68,9 @@ namespace GongSolutions.Wpf.DragDrop
         private const string Format = "GongSolutions.Wpf.DragDrop";
         private static DragInfo pressed;
 
+        // The drag event that a drop target answered; the targets around it leave it alone.
+        private static DragEventArgs answered;
+
         public static readonly DependencyProperty IsDragSourceProperty = DependencyProperty.RegisterAttached(
             "IsDragSource", typeof(bool), typeof(DragDrop), new PropertyMetadata(false, IsDragSourceChanged));
 
@@ -100,12 +103,13 @@ namespace GongSolutions.Wpf.DragDrop
         {
             UIElement element = (UIElement)d;
             element.AllowDrop = (bool)e.NewValue;
-            element.DragOver -= TargetDragOver;
-            element.Drop -= TargetDrop;
+            element.RemoveHandler(UIElement.DragOverEvent, new DragEventHandler(TargetDragOver));
+            element.RemoveHandler(UIElement.DropEvent, new DragEventHandler(TargetDrop));
             if ((bool)e.NewValue)
             {
-                element.DragOver += TargetDragOver;
-                element.Drop += TargetDrop;
+                // Also when an inner element, such as an item's TextBox, marked the event handled.
+                element.AddHandler(UIElement.DragOverEvent, new DragEventHandler(TargetDragOver), true);
+                element.AddHandler(UIElement.DropEvent, new DragEventHandler(TargetDrop), true);
             }
         }
 
@@ -169,6 +173,11 @@ namespace GongSolutions.Wpf.DragDrop
 
         private static void TargetDragOver(object sender, DragEventArgs e)
         {
+            if (e == answered)
+            {
+                return;
+            }
+            answered = e;
             DropInfo dropInfo = GetDropInfo((ItemsControl)sender, e);
             IDropTarget handler = GetDropHandler((UIElement)sender);
             e.Effects = DragDropEffects.None;
@@ -182,6 +191,11 @@ namespace GongSolutions.Wpf.DragDrop
 
         private static void TargetDrop(object sender, DragEventArgs e)
         {
+            if (e == answered)
+            {
+                return;
+            }
+            answered = e;
             DropInfo dropInfo = GetDropInfo((ItemsControl)sender, e);
             IDropTarget handler = GetDropHandler((UIElement)sender);
             if (dropInfo != null && handler != null)

@@ -23,18 +23,17 @@ namespace App.Profiles
     }
 
     /// <summary>
-    /// The program's message dialog: the text, an input box that callers may show, and up to four
-    /// buttons. OK1 answers OK (Yes for a yes/no question), OK2 Cancel (No); CopyLog copies the
-    /// text; StackTrace is for error reports and hidden unless a caller shows it.
+    /// The program's message dialog: the text, an input box that callers may show, and its
+    /// buttons. OK1 answers OK (Yes for a yes/no question), OK2 Cancel (No); a yes/no/cancel
+    /// question adds a Cancel button. CopyLog and StackTrace are hidden unless a caller shows them.
     /// </summary>
     public sealed class MessageWindow : Window
     {
-        private readonly MessageBoxModel model;
+        private readonly Button cancel;
         private MessageBoxResult result = MessageBoxResult.None;
 
         public MessageWindow(MessageBoxModel model)
         {
-            this.model = model;
             Title = model.Title;
             SizeToContent = SizeToContent.Height;
             WindowStartupLocation = WindowStartupLocation.CenterOwner;
@@ -44,15 +43,17 @@ namespace App.Profiles
             CopyLog = new Button { Margin = new Thickness(4), MinWidth = 80, Visibility = Visibility.Collapsed };
             StackTrace = new Button { Margin = new Thickness(4), MinWidth = 80, Visibility = Visibility.Collapsed };
             InputBox = new TextBox { Margin = new Thickness(8), Visibility = Visibility.Collapsed };
+            cancel = new Button { Margin = new Thickness(4), MinWidth = 80, Content = "Cancel" };
             OK1.Click += (s, e) => Close(model.Buttons == MessageBoxButton.YesNo || model.Buttons == MessageBoxButton.YesNoCancel ? MessageBoxResult.Yes : MessageBoxResult.OK);
             OK2.Click += (s, e) => Close(model.Buttons == MessageBoxButton.YesNo || model.Buttons == MessageBoxButton.YesNoCancel ? MessageBoxResult.No : MessageBoxResult.Cancel);
-            CopyLog.Click += (s, e) => Clipboard.SetText(model.Text ?? string.Empty);
+            cancel.Click += (s, e) => Close(MessageBoxResult.Cancel);
 
             StackPanel buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
             buttons.Children.Add(CopyLog);
             buttons.Children.Add(StackTrace);
             buttons.Children.Add(OK1);
             buttons.Children.Add(OK2);
+            buttons.Children.Add(cancel);
             StackPanel content = new StackPanel();
             content.Children.Add(new TextBlock { Text = model.Text, Margin = new Thickness(8), TextWrapping = TextWrapping.Wrap });
             content.Children.Add(InputBox);
@@ -68,11 +69,13 @@ namespace App.Profiles
         public TextBox InputBox { get; private set; }
 
         /// <summary>
-        /// A single OK button for MessageBoxButton.OK, both answer buttons otherwise.
+        /// A single OK button for MessageBoxButton.OK, both answer buttons otherwise, and Cancel
+        /// beside them for YesNoCancel.
         /// </summary>
         public void SetButtons(MessageBoxButton buttons)
         {
             OK2.Visibility = buttons == MessageBoxButton.OK ? Visibility.Collapsed : Visibility.Visible;
+            cancel.Visibility = buttons == MessageBoxButton.YesNoCancel ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public MessageBoxResult GetResult()

@@ -465,7 +465,7 @@ namespace App.Profiles
         private void LoadWorkout(string filePath)
         {
             WorkoutViewModel parsed = WorkoutFileParser.ParseWorkoutFile(filePath,false);
-            // A file that fails to parse leaves the view with the ride it showed before.
+            // A file that fails to parse leaves this new view empty: it shows no ride.
             if (parsed == null)
                 return;
             this.filePath = filePath;
