@@ -30,8 +30,8 @@ public sealed class BikeProfile : ViewModelBase
 
     /// <summary>
     /// Takes the first trainer and a copy of the first registered service of each kind, so those
-    /// lists must not be empty or First() throws. The source setters run here, which look the service up again
-    /// and copy identifiers.
+    /// lists must not be empty or First() throws. The source setters run here, which look the
+    /// service up again and copy identifiers.
     /// </summary>
     public BikeProfile()
     {
