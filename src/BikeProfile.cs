@@ -456,10 +456,10 @@ public sealed class BikeProfile : ViewModelBase
             var hashCode = (CadenceSource != null ? CadenceSource.GetHashCode() : 0);
             hashCode = (hashCode * 397) ^ (SpeedSource != null ? SpeedSource.GetHashCode() : 0);
             hashCode = (hashCode * 397) ^ (PowerSource != null ? PowerSource.GetHashCode() : 0);
-            // Identifiers must be non-null here, since GetHashCode is called on them directly.
-            hashCode = (hashCode * 397) ^ CadenceUniqueIdentifier.GetHashCode();
-            hashCode = (hashCode * 397) ^ SpeedUniqueIdentifier.GetHashCode();
-            hashCode = (hashCode * 397) ^ PowerUniqueIdentifier.GetHashCode();
+            // An older file leaves the identifiers null.
+            hashCode = (hashCode * 397) ^ (CadenceUniqueIdentifier != null ? CadenceUniqueIdentifier.GetHashCode() : 0);
+            hashCode = (hashCode * 397) ^ (SpeedUniqueIdentifier != null ? SpeedUniqueIdentifier.GetHashCode() : 0);
+            hashCode = (hashCode * 397) ^ (PowerUniqueIdentifier != null ? PowerUniqueIdentifier.GetHashCode() : 0);
             hashCode = (hashCode * 397) ^ (Name != null ? Name.GetHashCode() : 0);
             hashCode = (hashCode * 397) ^ WheelCircumferenceInMeters.GetHashCode();
             hashCode = (hashCode * 397) ^ TransmitBikePowerDeviceId.GetHashCode();
@@ -660,6 +660,7 @@ public sealed class BikeProfile : ViewModelBase
         p.wheelCircumferenceInMeters = wheelCircumferenceInMeters;
         p.transmitBikePowerDeviceId = transmitBikePowerDeviceId;
         p.isLocked = this.isLocked;
+        p.IsFakeBikeProfile = this.IsFakeBikeProfile;
         p.isTransmitPowerEnabled = this.isTransmitPowerEnabled;
         p.myTrainer = this.myTrainer;
         return p;

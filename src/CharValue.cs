@@ -25,7 +25,7 @@ internal sealed class CharValue : ObjectNode
 
     switch (from.Kind)
     {
-      case ValueKind.Boolean: this.Character = System.Convert.ToChar(((BooleanBox)from).BoolValue); break;
+      case ValueKind.Boolean: this.Character = (char)System.Convert.ToUInt16(((BooleanBox)from).BoolValue); break;
       // These casts keep only the low 16 bits in an unchecked context: 65601 gives 'A' (65601 -
       // 65536 = 65).
       case ValueKind.Int32: this.Character = (char)((Int32Box)from).Int32Value; break;

@@ -104,9 +104,9 @@ public sealed class FitFileExporter
 					if(lastTimestamp.GetTimeStamp()!=0 && lastTimestamp.GetTimeStamp()!=pointTimestamp.GetTimeStamp()){
 						float elapsedSeconds=(float)(lastTimestamp.GetTimeStamp()-new  Dynastream.Fit.DateTime(startTime.ToUniversalTime()).GetTimeStamp());
 						if(record.GetSpeed() != null){
-							// Distance grows by the speed value once per written record, however
-							// far apart the timestamps are.
-							accumulatedDistance+=(float)record.GetSpeed();
+							// Distance grows by the record's speed over the seconds until this
+							// point.
+							accumulatedDistance+=(float)record.GetSpeed()*(pointTimestamp.GetTimeStamp()-lastTimestamp.GetTimeStamp());
 						}
 						if(elapsedSeconds > 0){
 							distance=accumulatedDistance;

@@ -167,8 +167,9 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
         {
             workoutMinutes = value;
             OnPropertyChanged("WorkoutMinutes");
-            // WorkoutMmSs derives from this value.
+            // WorkoutMmSs and TrainingLoad derive from this value.
             OnPropertyChanged("WorkoutMmSs");
+            OnPropertyChanged("TrainingLoad");
         }
     }
 
@@ -177,9 +178,10 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
         get
         {
             // Whole minutes and rounded seconds, each padded to two digits. 5.25 gives "05:15" and
-            // 12.5 gives "12:30".
-            int whole = (int)Math.Floor(workoutMinutes);
-            int fraction = Convert.ToInt32((workoutMinutes - whole) * 60);
+            // 12.5 gives "12:30"; seconds that round to sixty carry into the minutes.
+            int totalSeconds = Convert.ToInt32(workoutMinutes * 60);
+            int whole = totalSeconds / 60;
+            int fraction = totalSeconds % 60;
             string mins = Convert.ToString(whole);
             string secs = Convert.ToString(fraction);
 

@@ -45,6 +45,10 @@ public class RideFileTests
         Assert.Equal(85, ride.BikeCadenceSamples.Single().Cadence);
         Assert.Equal((61.5, 12.25), (ride.MuscleOxygenSamples.Single().SaturatedHemoglobinPercentage, ride.MuscleOxygenSamples.Single().TotalHemoglobinConcentration));
         Assert.Equal(0.2, ride.TotalLength, 6);
+        string changed = null;
+        ride.PropertyChanged += (sender, e) => changed = e.PropertyName;
+        ride.WorkoutTitle = "Tempo";
+        Assert.Equal("WorkoutTitle", changed);
 
         Assert.Empty(WorkoutFileParser.ParseWorkoutFile(file, true).BikePowerSamples);
         Assert.Null(WorkoutFileParser.ParseWorkoutFile(file + ".missing", false));
@@ -109,9 +113,10 @@ public class RideFileTests
     {
         TestData.UseNewDataRoot();
         var points = new List<DisplayDataBase> { new TargetValuesDisplayData(0.5, 0.001, 1, "a", 1) };
-        for (int second = 1; second <= 10; second++)
+        for (int second = 2; second <= 10; second += 2)
         {
             points.Add(new BikePowerDisplayData(150, second / 60.0));
+            points.Add(new BikeSpeedDisplayData { ElapsedMinutes = second / 60.0, SpeedMph = 10 });
         }
 
         FitFileExporter.WriteFitFile("short", Start, points, "Fit", 50);
@@ -121,6 +126,7 @@ public class RideFileTests
         var session = messages.Single(m => m.Global == 18);
         Assert.Equal(session.Fields[2], lap.Fields[2]);   // start time
         Assert.Equal(10000UL, lap.Fields[7]);
+        Assert.Equal(3576UL, session.Fields[9]);   // 4.47 m/s over the 8 s before the last record, in cm
     }
 }
 

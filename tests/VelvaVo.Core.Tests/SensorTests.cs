@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -255,5 +256,12 @@ public class SensorTests
         fresh.PowerSource = new AntBikeSensor().InternalDeviceName;
         Assert.Equal("0", fresh.PowerUniqueIdentifier);
         Assert.True(loaded.Last().IsFakeBikeProfile);
+        Assert.True(loaded.Last().Clone().IsFakeBikeProfile);
+        // A file from before the identifiers were saved loads, and its profile can be hashed.
+        string olderFile = Path.Combine(AppPaths.dataRoot, "older.xml");
+        File.WriteAllText(olderFile, "<bikeprofile Name=\"Older\" />");
+        BikeProfile older = BikeProfile.LoadFromFile(olderFile);
+        Assert.True(older.IsProfileOldVersion);
+        Assert.Contains(older, new HashSet<BikeProfile> { older });
     }
 }
