@@ -26,11 +26,20 @@ public class SensorTests
         Channel(sensor).deliverMessage(new ANT_Response(0x4E, new[] { sensor.ChannelSettings.ChannelNumber }.Concat(page).ToArray()));
     }
 
+    /// <summary>
+    /// The sensor's channel listens for its ANT+ device type on the ANT+ frequency.
+    /// </summary>
+    private static void ListensFor(AntDeviceBase sensor, byte deviceType)
+    {
+        Assert.Equal(new byte[] { deviceType, 57 }, new[] { Channel(sensor).deviceType, Channel(sensor).radioFrequency });
+    }
+
     [Fact]
     public void BikePowerSensorDecodesItsThreePowerPages()
     {
         var sensor = new AntBikeSensor(11, 2.07);
         sensor.ConnectToDevice();
+        ListensFor(sensor, 11);
         var power = new List<double>();
         var cadence = new List<double>();
         var speed = new List<double>();
@@ -85,6 +94,7 @@ public class SensorTests
     {
         var cadenceSensor = new CadenceSensor(21);
         cadenceSensor.ConnectToDevice();
+        ListensFor(cadenceSensor, 122);
         var cadence = new List<double>();
         cadenceSensor.CadenceDataUpdate += (s, e) => cadence.Add(e.CadenceData.Cadence);
         Deliver(cadenceSensor, 0, 0, 0, 0, 0, 0, 0, 0);
@@ -94,6 +104,7 @@ public class SensorTests
 
         var both = new CadenceSpeedSensor(22, 2.07);
         both.ConnectToDevice();
+        ListensFor(both, 121);
         var speed = new List<double>();
         cadence.Clear();
         both.CadenceDataUpdate += (s, e) => cadence.Add(e.CadenceData.Cadence);
@@ -111,6 +122,7 @@ public class SensorTests
     public void MuscleOxygenAndHeartRateSensorsRaiseTheirReadings()
     {
         var oxygen = new MuscleOxygenSensor(31);
+        ListensFor(oxygen, 31);
         var readings = new List<MuscleOxygenDisplayData>();
         oxygen.AddMuscleOxygenUpdate((s, e) => readings.Add(e.MuscleOxygenData));
         Deliver(oxygen, 1, 5, 0, 0, 64, 0x01, 0x80, 175);

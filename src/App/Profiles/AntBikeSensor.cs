@@ -138,9 +138,9 @@ namespace App.Profiles
             config.DeviceNumber = DeviceId;
             config.NetworkKeyNumber = NetworkSettings.AntPlusKey;
             config.TransmissionType = HeaderBytes.ValueZero;
-            config.DeviceType = 57;
+            config.DeviceType = 11;
             config.ChannelPeriod = 8182;
-            config.RfFrequency = 255;
+            config.RfFrequency = 57;
             ChannelSettings = config;
 
             // The handler is attached after SetupAntChannel, using the channel number stored in
@@ -211,14 +211,18 @@ namespace App.Profiles
                     // the same counters do not keep the sensor alive.
                     if (displayData.CadenceData.IsNewCadenceData || displayData.SpeedData.IsNewSpeedData || displayData.PowerData.IsNewPowerData)
                     {
-                        if (SensorTimeoutTimer != null)
+                        System.Timers.Timer timer = SensorTimeoutTimer;
+                        if (timer != null)
                         {
-                            // Dispose nulls the timer under this same lock, so it is checked for
-                            // null before locking.
-                            lock (SensorTimeoutTimer)
+                            // Dispose nulls the timer under this same lock, so it is read once
+                            // before locking and a disposed timer is not restarted.
+                            lock (timer)
                             {
-                                SensorTimeoutTimer.Stop();
-                                SensorTimeoutTimer.Start();
+                                if (SensorTimeoutTimer == timer)
+                                {
+                                    timer.Stop();
+                                    timer.Start();
+                                }
                             }
                         }
                     }

@@ -626,12 +626,17 @@ namespace App.Profiles
                     OnPowerDataUpdate(this, new PowerDataEventArgs(PowerData));
 
                     // The timeout is pushed back only for pages with sequence 1 or 2.
-                    if (SensorTimeoutTimer != null)
+                    // Read once, since Dispose nulls the field under this same lock.
+                    System.Timers.Timer timer = SensorTimeoutTimer;
+                    if (timer != null)
                     {
-                        lock (SensorTimeoutTimer)
+                        lock (timer)
                         {
-                            SensorTimeoutTimer.Stop();
-                            SensorTimeoutTimer.Start();
+                            if (SensorTimeoutTimer == timer)
+                            {
+                                timer.Stop();
+                                timer.Start();
+                            }
                         }
                     }
                 }

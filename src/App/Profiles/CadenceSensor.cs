@@ -92,9 +92,11 @@ namespace App.Profiles
 		/// </summary>
 		protected void OnCadenceDataUpdate(object sender, CadenceDataEventArgs e)
 		{
-			if (this.cadenceDataUpdate != null)
+			// Read once, since a listener may leave on another thread.
+			CadenceDataEventHandler handler = this.cadenceDataUpdate;
+			if (handler != null)
 			{
-				this.cadenceDataUpdate(this, e);
+				handler(this, e);
 			}
 		}
 
@@ -124,13 +126,13 @@ namespace App.Profiles
 
 				TransmissionType = HeaderBytes.ValueZero,
 
-				DeviceType = 57,
+				DeviceType = 122,
 
 				DeviceNumber = this.DeviceId,
 
 				ChannelPeriod = 8102,
 
-				RfFrequency = byte.MaxValue
+				RfFrequency = 57
 			};
 			base.SetupAntChannel();
 			AntDeviceBase.AntController.Device.getChannel((int)this.ChannelSettings.ChannelNumber).channelResponse += this.OnChannelResponse;
@@ -195,17 +197,21 @@ namespace App.Profiles
 				{
 					if (currentDisplayData.IsNewCadenceData)
 					{
-						if (this.SensorTimeoutTimer != null)
+						// Read once, since Dispose nulls the field under this same lock.
+						System.Timers.Timer timer = this.SensorTimeoutTimer;
+						if (timer != null)
 						{
 							bool lockTaken = false;
-							System.Timers.Timer timer = null;
 							try
 							{
-								Monitor.Enter(timer = this.SensorTimeoutTimer, ref lockTaken);
-								// Stop then Start restarts the full interval, so the timeout fires
-								// only after a whole interval with no new cadence.
-								this.SensorTimeoutTimer.Stop();
-								this.SensorTimeoutTimer.Start();
+								Monitor.Enter(timer, ref lockTaken);
+								if (this.SensorTimeoutTimer == timer)
+								{
+									// Stop then Start restarts the full interval, so the timeout fires
+									// only after a whole interval with no new cadence.
+									timer.Stop();
+									timer.Start();
+								}
 							}
 							finally
 							{

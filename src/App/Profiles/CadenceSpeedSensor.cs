@@ -137,9 +137,9 @@ namespace App.Profiles
                 DeviceNumber = DeviceId,
                 NetworkKeyNumber = NetworkSettings.AntPlusNetwork,
                 TransmissionType = HeaderBytes.ValueZero,
-                DeviceType = 57,
+                DeviceType = 121,
                 ChannelPeriod = 8086,
-                RfFrequency = 255
+                RfFrequency = 57
             };
 
             SetupAntChannel();

@@ -117,8 +117,11 @@ namespace App.Profiles
                 {
                     lock (timer)
                     {
-                        timer.Stop();
-                        timer.Start();
+                        if (this.SensorTimeoutTimer == timer)
+                        {
+                            timer.Stop();
+                            timer.Start();
+                        }
                     }
                 }
                 this.HeartRateData = displayData;

@@ -114,9 +114,11 @@ namespace App.Profiles
 
 		protected void OnMuscleOxygenUpdate(object sender, MuscleOxygenSensor.MuscleOxygenEventArgs e)
 		{
-			if (this.muscleOxygenUpdate != null)
+			// Read once, since a listener may leave on another thread.
+			MuscleOxygenSensor.MuscleOxygenEventHandler handler = this.muscleOxygenUpdate;
+			if (handler != null)
 			{
-				this.muscleOxygenUpdate(this, e);
+				handler(this, e);
 			}
 		}
 
@@ -140,13 +142,13 @@ namespace App.Profiles
 
 				TransmissionType = HeaderBytes.ValueZero,
 
-				DeviceType = 57,
+				DeviceType = 31,
 
 				DeviceNumber = deviceId,
 
 				ChannelPeriod = 8192,
 
-				RfFrequency = byte.MaxValue
+				RfFrequency = 57
 			};
 			base.SetupAntChannel();
 			AntDeviceBase.AntController.Device.getChannel((int)this.ChannelSettings.ChannelNumber).channelResponse += this.OnChannelResponse;
@@ -219,15 +221,19 @@ namespace App.Profiles
 				{
 					if (currentDisplayData.IsNewMuscleOxygenData)
 					{
-						if (this.SensorTimeoutTimer != null)
+						// Read once, since Dispose nulls the field under this same lock.
+						System.Timers.Timer timer = this.SensorTimeoutTimer;
+						if (timer != null)
 						{
 							bool lockTaken = false;
-							System.Timers.Timer timer = null;
 							try
 							{
-								Monitor.Enter(timer = this.SensorTimeoutTimer, ref lockTaken);
-								this.SensorTimeoutTimer.Stop();
-								this.SensorTimeoutTimer.Start();
+								Monitor.Enter(timer, ref lockTaken);
+								if (this.SensorTimeoutTimer == timer)
+								{
+									timer.Stop();
+									timer.Start();
+								}
 							}
 							finally
 							{
