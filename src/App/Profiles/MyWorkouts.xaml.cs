@@ -409,8 +409,25 @@ namespace App.Profiles
             writer.WriteEndElement();
         }
 
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
         private void LoadVelvavoRideFile(string fileName)
         {
+            // A file that can't be read or parsed leaves the current workout as it was.
+            Workout2 loaded;
+            try
+            {
+                loaded = Workout2.LoadFromFile(fileName);
+            }
+            catch (Exception readException)
+            {
+                MessageDialogs.ShowMessage(readException.Message);
+                return;
+            }
+            if (loaded == null)
+            {
+                return;
+            }
+
             if (MyWorkout != null && MyWorkout.WorkoutList != null)
             {
                 // Detach from the old list first so it stops driving the chart once it is
@@ -418,7 +435,7 @@ namespace App.Profiles
                 MyWorkout.WorkoutList.ListChanged -= workoutList_ListChanged;
             }
             profileChart.ClearHistories();
-            MyWorkout = Workout2.LoadFromFile(fileName);
+            MyWorkout = loaded;
             // Subscribe after loading, so that loading itself does not mark the workout unsaved.
             // The chart and intensity are then rebuilt by hand below.
             MyWorkout.WorkoutList.ListChanged += workoutList_ListChanged;
@@ -433,12 +450,8 @@ namespace App.Profiles
             char[] lineSplitter = { '\t' };
             List<string[]> readlines = new List<string[]>();
 
-            string workoutName = Path.GetFileName(fileName);
-            // Cuts the last four characters, i.e. a dot plus a three-letter extension: "ride.erg"
-            // becomes "ride".
-            workoutName = workoutName.Substring(0, workoutName.Length - 4);
-
-            MyWorkout.WorkoutName = workoutName;
+            // The file name without its extension: "ride.erg" becomes "ride".
+            string workoutName = Path.GetFileNameWithoutExtension(fileName);
 
             try
             {
@@ -458,8 +471,12 @@ namespace App.Profiles
             }
             catch (Exception exDoNotCare)
             {
+                // A file that can't be read leaves the current workout as it was.
                 MessageDialogs.ShowMessage(exDoNotCare.Message);
+                return;
             }
+
+            MyWorkout.WorkoutName = workoutName;
 
             // remove default workout plan
             MyWorkout.WorkoutList.Clear();
@@ -563,8 +580,12 @@ namespace App.Profiles
             if (dialogResult == MessageBoxResult.Yes) //save our current workout 
             {
                     SaveWorkout(true);
-                    RaiseNextState(this, new NextStateEventArgs(String.Empty));
-                    NewWorkout();
+                    // A failed save keeps the current workout.
+                    if (_saved)
+                    {
+                        RaiseNextState(this, new NextStateEventArgs(String.Empty));
+                        NewWorkout();
+                    }
             }
         }
 

@@ -712,10 +712,14 @@ namespace App.Profiles
             {
                 return _userProfile;
             }
-            // Points the HUD name and the target curve at the new profile. It also subscribes to
-            // the profile's changes so they can redraw the curve.
+            // Points the HUD name and the target curve at the new profile. It also moves the
+            // subscription to the profile's changes, which redraw the curve, to the new profile.
             set
             {
+                if (_userProfile != null)
+                {
+                    _userProfile.PropertyChanged -= OnUserProfilePropertyChanged;
+                }
                 _userProfile = value;
                 gaugeDisplay.DisplayName = UserProfile.Name;
                 RefreshTargetSeries();
@@ -911,7 +915,7 @@ namespace App.Profiles
 
             Double targetPowerChange = 0;
 
-            if (TargetPowerPercent >= 0)
+            if (TargetPowerPercent > 0)
             {
                 IntervalTargetPower = TargetPowerPercent;
                 Double powerDataPush = dataIn.Power;
@@ -929,8 +933,8 @@ namespace App.Profiles
             }
             else
             {
-                // A negative target leaves the change at 0, so the gauge reads 0 and the normal
-                // fill is used.
+                // A zero or negative target, as in a rest, leaves the change at 0, so the gauge
+                // reads 0 and the normal fill is used.
                 IntervalTargetPower = -1.0;
             }
 

@@ -188,6 +188,11 @@ namespace App.Profiles
                 // This must run before selectedUserProfile is replaced, because it compares the
                 // outgoing profile with its copy.
                 ConfirmDiscardChanges();
+                // A save there reloads the list, so the chosen profile is taken from the list as
+                // it now stands.
+                int index = UserProfileList.IndexOf(value);
+                if (index >= 0)
+                    value = UserProfileList[index];
 
                 selectedUserProfile = value;
 
@@ -221,7 +226,11 @@ namespace App.Profiles
 
         void CopyOfSelectedUserProfile_PropertyChanged(object sender, PropertyChangedEventArgs e) {
             if (e.PropertyName == "HeartRateServiceDevice") {
-                //This causes the radio button to become unselected
+                // The listed devices are released, and clearing the list unselects the radio
+                // button.
+                foreach (var d in HeartRateServiceDevices) {
+                    d.Dispose();
+                }
                 HeartRateServiceDevices.Clear();
             }
         }
@@ -259,8 +268,10 @@ namespace App.Profiles
                 string path = AppPaths.dataRoot + "DefaultProfile_" + SelectedUserProfile.Name + ".json";
                 File.Delete(path);
                 // Reloading selects the first remaining profile, or a fresh unsaved one if none
-                // are left.
+                // are left. The flag drops the deleted profile's edits without a prompt.
+                _isSettingSelectedProfile = true;
                 LoadUserProfiles();
+                _isSettingSelectedProfile = false;
             }
         }
 
@@ -466,12 +477,21 @@ namespace App.Profiles
             //black magic that saves the name to the right file
             var oldName = CopyOfSelectedUserProfile.Name;
             // On a rename, the old file is moved to the new name before saving, so no file is left
-            // under the old name. File.Move throws if the new name already exists.
+            // under the old name. File.Move throws if the new name already exists, and then
+            // nothing is saved.
             if (selectedUserProfile.Name != copyOfSelectedUserProfile.Name) {
                 var newpath = AppPaths.dataRoot + "DefaultProfile_" + copyOfSelectedUserProfile.Name + ".json";
                 var oldpath = AppPaths.dataRoot + "DefaultProfile_" + selectedUserProfile.Name + ".json";
-                if (File.Exists(oldpath))
-                    File.Move(oldpath, newpath);
+                if (File.Exists(oldpath)) {
+                    try {
+                        File.Move(oldpath, newpath);
+                    }
+                    catch (IOException moveException) {
+                        MessageDialogs.ShowMessage(moveException.Message);
+                        _isSettingSelectedProfile = false;
+                        return;
+                    }
+                }
             }
 
             //Update the copy to the file

@@ -95,6 +95,13 @@ namespace App.Profiles
 				// Prompt before replacing the selection, so the old selection is still the one
 				// compared with the working copy.
 				this.ConfirmDiscardChanges();
+				// A save there reloads the list, so the chosen profile is taken from the list as
+				// it now stands.
+				int index = this.BikeProfileList.IndexOf(value);
+				if (index >= 0)
+				{
+					value = this.BikeProfileList[index];
+				}
 				this.selectedBikeProfile = value;
 				base.OnPropertyChanged(StringResources.DecodeString(-2144485051));
 				// Edits go to a clone, so the saved profile stays unchanged until
@@ -371,10 +378,13 @@ namespace App.Profiles
 		public void DeleteSelectedProfile()
 		{
 			// The file path is built from the saved name, not the working copy's name.
-			// LoadProfiles then selects the first remaining profile.
+			// LoadProfiles then selects the first remaining profile; the flag drops the deleted
+			// profile's edits without a prompt.
 			string path = AppPaths.dataRoot + StringResources.DecodeString(-2144489857) + this.selectedBikeProfile.Name + StringResources.DecodeString(-2144489968);
 			System.IO.File.Delete(path);
+			this.isSaving = true;
 			this.LoadProfiles();
+			this.isSaving = false;
 		}
 
 		public void SaveSelectedProfile()
@@ -387,14 +397,23 @@ namespace App.Profiles
 			string name = this.CopyOfSelectedBikeProfile.Name;
 			// On rename, the old file is moved to the new name before saving, so the old name
 			// doesn't linger as a second profile. File.Move throws if the destination already
-			// exists.
+			// exists, and then nothing is saved.
 			if (this.selectedBikeProfile.Name != this.copyOfSelectedBikeProfile.Name)
 			{
 				string destFileName = AppPaths.dataRoot + StringResources.DecodeString(-2144489857) + this.copyOfSelectedBikeProfile.Name + StringResources.DecodeString(-2144489968);
 				string text = AppPaths.dataRoot + StringResources.DecodeString(-2144489857) + this.selectedBikeProfile.Name + StringResources.DecodeString(-2144489968);
 				if (System.IO.File.Exists(text))
 				{
-					System.IO.File.Move(text, destFileName);
+					try
+					{
+						System.IO.File.Move(text, destFileName);
+					}
+					catch (IOException moveException)
+					{
+						MessageDialogs.ShowMessage(moveException.Message);
+						this.isSaving = false;
+						return;
+					}
 				}
 			}
 			this.CopyOfSelectedBikeProfile.SaveToFile();

@@ -368,7 +368,7 @@ namespace App.Profiles
             // Names are stored by slot position for all MAX_USERS slots, not just NumUsers. The
             // constructor reads them back by the same index.
             Properties.Settings.Default.UserProfileNames = string.Join(",", UserProfiles.Select((a) => a == null ? string.Empty : a.Name));
-            Properties.Settings.Default.BikeProfileNames = string.Join(",", BikeProfiles.Select((a) => a.Name));
+            Properties.Settings.Default.BikeProfileNames = string.Join(",", BikeProfiles.Select((a) => a == null ? string.Empty : a.Name));
 
             Properties.Settings.Default.ContentType = SelectedContentType.ToString();
 
@@ -499,10 +499,21 @@ namespace App.Profiles
             List<Workout2> defsToFilter;
 
             if (!string.IsNullOrEmpty(searchText))
-                defsToFilter = this.allWorkoutDefinitions.Where((c) =>
-                    Regex.Match(c.WorkoutName, this.searchText, RegexOptions.IgnoreCase).Success
-                    || Regex.Match(c.WorkoutType, this.searchText, RegexOptions.IgnoreCase).Success
-                ).ToList();
+            {
+                // Text that is not a whole pattern yet, such as an open bracket, leaves the list
+                // as it is.
+                try
+                {
+                    defsToFilter = this.allWorkoutDefinitions.Where((c) =>
+                        Regex.Match(c.WorkoutName, this.searchText, RegexOptions.IgnoreCase).Success
+                        || Regex.Match(c.WorkoutType, this.searchText, RegexOptions.IgnoreCase).Success
+                    ).ToList();
+                }
+                catch (ArgumentException)
+                {
+                    return;
+                }
+            }
             else
                 defsToFilter = this.allWorkoutDefinitions.ToList();
 

@@ -476,10 +476,10 @@ namespace App.Profiles
             titleText.Text = completedWorkout.WorkoutTitle;
             timeMetric.DisplayName = completedWorkout.UserProfile.Name;
             UserProfile = completedWorkout.UserProfile;
-            // LINQ Max throws on an empty sequence, so the workout needs at least one target power
-            // sample. The Y axis top is 1.33 times the larger of peak target and FTP. With a 300 W
-            // peak and 250 FTP it is 399, and with a 200 W peak and 250 FTP it is 332.5.
-            var maxPower = completedWorkout.TargetPowerSamples.Max(a => a.TargetPower) * 1.33;
+            // The Y axis top is 1.33 times the larger of peak target and FTP; a ride without
+            // target samples uses FTP. With a 300 W peak and 250 FTP it is 399, and with a 200 W
+            // peak and 250 FTP it is 332.5.
+            var maxPower = completedWorkout.TargetPowerSamples.Select(a => a.TargetPower).DefaultIfEmpty(0).Max() * 1.33;
             if (maxPower < this.completedWorkout.UserProfile.Ftp * 1.33)
                 maxPower = this.completedWorkout.UserProfile.Ftp * 1.33;
             mainChart.XAxis.Range = new DoubleRange(0, this.completedWorkout.TotalLength);
