@@ -177,16 +177,16 @@ internal sealed class ByteBuffer : IDisposable
 
         if (value > this.capacity)
         {
-            int num = value;
-            if (num < 256)
+            int newCapacity = value;
+            if (newCapacity < 256)
             {
-                num = 256;
+                newCapacity = 256;
             }
-            if (num < this.capacity * 2)
+            if (newCapacity < this.capacity * 2)
             {
-                num = this.capacity * 2;
+                newCapacity = this.capacity * 2;
             }
-            this.Capacity = num;
+            this.Capacity = newCapacity;
             return true;
         }
         return false;
@@ -243,14 +243,13 @@ internal sealed class ByteBuffer : IDisposable
         // position moves before the bounds check; on overrun it is left at length and the
         // exception follows.
         position = upper = position + 4;
-        int num = upper;
-        if (num > this.length)
+        if (upper > this.length)
         {
             position = length;
             throw new Exception("357");
         }
         // Little-endian: bytes 01 02 00 00 give 0x0201 = 513.
-        return data[num - 4] | (data[num - 3] << 8) | (data[num - 2] << 16) | (data[num - 1] << 24);
+        return data[upper - 4] | (data[upper - 3] << 8) | (data[upper - 2] << 16) | (data[upper - 1] << 24);
     }
 
     internal int SkipBytes(int count)
@@ -262,17 +261,17 @@ internal sealed class ByteBuffer : IDisposable
 
         // Clamped to what remains, and to zero when position is past length, so the return value
         // is the count actually skipped.
-        int num = this.length - this.position;
-        if (num > count)
+        int skipped = this.length - this.position;
+        if (skipped > count)
         {
-            num = count;
+            skipped = count;
         }
-        if (num < 0)
+        if (skipped < 0)
         {
-            num = 0;
+            skipped = 0;
         }
-        position += num;
-        return num;
+        position += skipped;
+        return skipped;
     }
 
     public int Capacity
@@ -395,31 +394,31 @@ internal sealed class ByteBuffer : IDisposable
             throw new ArgumentException("Invalid buffer");
         }
 
-        int num = length - this.position;
-        if (num > count)
+        int bytesToRead = length - this.position;
+        if (bytesToRead > count)
         {
-            num = count;
+            bytesToRead = count;
         }
-        if (num <= 0)
+        if (bytesToRead <= 0)
         {
             return 0;
         }
         // Copies of up to 8 bytes use a byte loop, longer ones Buffer.BlockCopy; both give the
         // same result.
-        if (num <= 8)
+        if (bytesToRead <= 8)
         {
-            int num2 = num;
-            while (--num2 >= 0)
+            int index = bytesToRead;
+            while (--index >= 0)
             {
-                buffer[offset + num2] = data[this.position + num2];
+                buffer[offset + index] = data[this.position + index];
             }
         }
         else
         {
-            Buffer.BlockCopy(data, this.position, buffer, offset, num);
+            Buffer.BlockCopy(data, this.position, buffer, offset, bytesToRead);
         }
-        this.position += num;
-        return num;
+        this.position += bytesToRead;
+        return bytesToRead;
     }
 
     public int ReadByte()
@@ -508,19 +507,18 @@ internal sealed class ByteBuffer : IDisposable
         {
             throw new ArgumentOutOfRangeException("value", "argoutofrange");
         }
-        int num = origin + (int)value;
+        int newLength = origin + (int)value;
         // A reallocated array is already zero; otherwise the bytes between the old and the new
         // length are cleared, so growing never exposes earlier content.
-        bool flag = EnsureCapacity(num);
-        if (!flag && num > length)
+        if (!EnsureCapacity(newLength) && newLength > length)
         {
-            Array.Clear(data, length, num - length);
+            Array.Clear(data, length, newLength - length);
         }
-        length = num;
+        length = newLength;
         // Shrinking also pulls position back to the new end.
-        if (position > num)
+        if (position > newLength)
         {
-            position = num;
+            position = newLength;
         }
     }
 
@@ -574,16 +572,15 @@ internal sealed class ByteBuffer : IDisposable
         {
             // When position is past length, the gap from the old length is zero-filled, unless
             // EnsureCapacity has just supplied a fresh zeroed array.
-            bool flag = this.position > length;
+            bool clearGap = this.position > length;
             if (upper > capacity)
             {
-                bool flag2 = EnsureCapacity(upper);
-                if (flag2)
+                if (EnsureCapacity(upper))
                 {
-                    flag = false;
+                    clearGap = false;
                 }
             }
-            if (flag)
+            if (clearGap)
             {
                 Array.Clear(data, this.length, upper - length);
             }
@@ -591,10 +588,10 @@ internal sealed class ByteBuffer : IDisposable
         }
         if (count <= 8)
         {
-            int num = count;
-            while (--num >= 0)
+            int index = count;
+            while (--index >= 0)
             {
-                data[this.position + num] = buffer[offset + num];
+                data[this.position + index] = buffer[offset + index];
             }
         }
         else
@@ -621,25 +618,21 @@ internal sealed class ByteBuffer : IDisposable
         if (this.position >= length)
         {
             int upper = this.position + 1;
-            bool flag = this.position > length;
+            bool clearGap = this.position > length;
             if (upper >= capacity)
             {
-                bool flag2 = EnsureCapacity(upper);
-                if (flag2)
+                if (EnsureCapacity(upper))
                 {
-                    flag = false;
+                    clearGap = false;
                 }
             }
-            if (flag)
+            if (clearGap)
             {
                 Array.Clear(data, length, this.position - length);
             }
             length = upper;
         }
-        byte[] array = data;
-        int upper2;
-        position = (upper2 = position) + 1;
-        array[upper2] = value;
+        data[position++] = value;
     }
 
     public void WriteTo(Stream stream)

@@ -5,9 +5,9 @@ using System;
 /// </summary>
 public struct Sample
 {
-    public int Primary;
-    public int Secondary;
-    public int Tertiary;
-    public int Quaternary;
+    public int CadenceEventTime;
+    public int CrankRevolutions;
+    public int SpeedEventTime;
+    public int WheelRevolutions;
     public DateTime Timestamp;
 }

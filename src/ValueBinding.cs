@@ -5,11 +5,11 @@ using System;
 /// </summary>
 sealed class ValueBinding
 {
-    private ValueKind2 kind;
+    private BindingKind kind;
     private int index;
     private BindingTarget target;
 
-    public ValueKind2 Kind
+    public BindingKind Kind
     {
         get { return kind; }
         set { kind = value; }

@@ -14,7 +14,7 @@ namespace VelvaVo
     {
         private RiderProfile rider = new RiderProfile();
         private BikeProfile bike;
-        private Workout2 workout = new Workout2();
+        private Workout workout = new Workout();
         private RideSession ride;
 
         public MainWindow()
@@ -40,7 +40,7 @@ namespace VelvaVo
         {
             if (e.Action == "Close")
             {
-                workout = AppPaths.Instance.CurrentWorkout as Workout2 ?? workout;
+                workout = AppPaths.Instance.CurrentWorkout as Workout ?? workout;
                 rider = Library.viewModel.UserProfiles[0] ?? rider;
                 bike = Library.viewModel.BikeProfiles[0];
                 Dashboard.UserProfile = rider;

@@ -19,14 +19,14 @@ namespace VelvaVo
         private readonly TrainingDashboard dashboard;
         private readonly RiderProfile rider;
         private readonly BikeProfile bike;
-        private readonly Workout2 workout;
+        private readonly Workout workout;
         private readonly DispatcherTimer timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
         private readonly List<IDeviceBase> sensors = new List<IDeviceBase>();
         private DateTime start;
         private int trainerMode = -1;
         private ushort trainerValue;
 
-        public RideSession(TrainingDashboard dashboard, RiderProfile rider, BikeProfile bike, Workout2 workout)
+        public RideSession(TrainingDashboard dashboard, RiderProfile rider, BikeProfile bike, Workout workout)
         {
             this.dashboard = dashboard;
             this.rider = rider;

@@ -271,13 +271,13 @@ namespace App.Profiles
             // Nothing is computed unless the crank count changed, so a stationary crank never
             // reaches the division. Example: 2 revolutions over 1024 ticks gives 60 × 2 × 1024 /
             // 1024 = 120 rpm.
-            if (newData.Secondary != CurrentBSCDeviceData.Secondary)
+            if (newData.CrankRevolutions != CurrentBSCDeviceData.CrankRevolutions)
             {
-                int tNumerator = Delta16(newData.Primary, CurrentBSCDeviceData.Primary);
-                int tDenominator = Delta16(newData.Secondary, CurrentBSCDeviceData.Secondary);
+                int timeDelta = Delta16(newData.CadenceEventTime, CurrentBSCDeviceData.CadenceEventTime);
+                int revolutionDelta = Delta16(newData.CrankRevolutions, CurrentBSCDeviceData.CrankRevolutions);
                 // A zero time delta produces Infinity here, which fails the check below and is
                 // dropped.
-                double instantaneousCadence = 60d * tDenominator * 1024d / tNumerator;
+                double instantaneousCadence = 60d * revolutionDelta * 1024d / timeDelta;
 
                 if (instantaneousCadence < 255)
                 {
@@ -288,18 +288,18 @@ namespace App.Profiles
 
                 // The baseline moves even when the value was rejected, so a rejected page does not
                 // distort later deltas.
-                _CurrentBSCDeviceData.Primary = newData.Primary;
-                _CurrentBSCDeviceData.Secondary = newData.Secondary;
+                _CurrentBSCDeviceData.CadenceEventTime = newData.CadenceEventTime;
+                _CurrentBSCDeviceData.CrankRevolutions = newData.CrankRevolutions;
             }
 
-            if (newData.Quaternary != CurrentBSCDeviceData.Quaternary)
+            if (newData.WheelRevolutions != CurrentBSCDeviceData.WheelRevolutions)
             {
-                int tNumerator = Delta16(newData.Quaternary, CurrentBSCDeviceData.Quaternary);
-                int tDenominator = Delta16(newData.Tertiary, CurrentBSCDeviceData.Tertiary);
+                int revolutionDelta = Delta16(newData.WheelRevolutions, CurrentBSCDeviceData.WheelRevolutions);
+                int timeDelta = Delta16(newData.SpeedEventTime, CurrentBSCDeviceData.SpeedEventTime);
                 // This gives revolutions per second, then metres per hour. Example: 2 revolutions
                 // in 1024 ticks with a 2.07 m wheel gives 2 × 2.07 × 3600 = 14904 m/h, about 9.26
                 // mph.
-                double instantaneousSpeed = ((double)tNumerator) * 1024 / tDenominator;
+                double instantaneousSpeed = ((double)revolutionDelta) * 1024 / timeDelta;
                 instantaneousSpeed = instantaneousSpeed * _WheelCircumferenceInMeters * 3600;
 
                 // 250000 metres per hour is about 155 mph; faster readings are discarded, but the
@@ -314,8 +314,8 @@ namespace App.Profiles
 
                     shm.SpeedData.TimeReceived = newData.Timestamp;
                 }
-                _CurrentBSCDeviceData.Tertiary = newData.Tertiary;
-                _CurrentBSCDeviceData.Quaternary = newData.Quaternary;
+                _CurrentBSCDeviceData.SpeedEventTime = newData.SpeedEventTime;
+                _CurrentBSCDeviceData.WheelRevolutions = newData.WheelRevolutions;
             }
             return shm;
         }
@@ -326,10 +326,10 @@ namespace App.Profiles
 
             // The page holds four little-endian 16-bit fields, each from 0 to 65535, so it must be
             // at least 8 bytes long.
-            newData.Primary = dataPage[0] + (dataPage[1] << 8);
-            newData.Secondary = dataPage[2] + (dataPage[3] << 8);
-            newData.Tertiary = dataPage[4] + (dataPage[5] << 8);
-            newData.Quaternary = dataPage[6] + (dataPage[7] << 8);
+            newData.CadenceEventTime = dataPage[0] + (dataPage[1] << 8);
+            newData.CrankRevolutions = dataPage[2] + (dataPage[3] << 8);
+            newData.SpeedEventTime = dataPage[4] + (dataPage[5] << 8);
+            newData.WheelRevolutions = dataPage[6] + (dataPage[7] << 8);
 
             return newData;
         }

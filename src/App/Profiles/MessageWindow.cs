@@ -24,8 +24,8 @@ namespace App.Profiles
 
     /// <summary>
     /// The program's message dialog: the text, an input box that callers may show, and its
-    /// buttons. OK1 answers OK (Yes for a yes/no question), OK2 Cancel (No); a yes/no/cancel
-    /// question adds a Cancel button. CopyLog and StackTrace are hidden unless a caller shows them.
+    /// buttons. AcceptButton answers OK (Yes for a yes/no question), DeclineButton Cancel (No); a
+    /// yes/no/cancel question adds a Cancel button. CopyLog and StackTrace are hidden unless a caller shows them.
     /// </summary>
     public sealed class MessageWindow : Window
     {
@@ -38,21 +38,21 @@ namespace App.Profiles
             SizeToContent = SizeToContent.Height;
             WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
-            OK1 = new Button { Margin = new Thickness(4), MinWidth = 80 };
-            OK2 = new Button { Margin = new Thickness(4), MinWidth = 80 };
+            AcceptButton = new Button { Margin = new Thickness(4), MinWidth = 80 };
+            DeclineButton = new Button { Margin = new Thickness(4), MinWidth = 80 };
             CopyLog = new Button { Margin = new Thickness(4), MinWidth = 80, Visibility = Visibility.Collapsed };
             StackTrace = new Button { Margin = new Thickness(4), MinWidth = 80, Visibility = Visibility.Collapsed };
             InputBox = new TextBox { Margin = new Thickness(8), Visibility = Visibility.Collapsed };
             cancel = new Button { Margin = new Thickness(4), MinWidth = 80, Content = "Cancel" };
-            OK1.Click += (s, e) => Close(model.Buttons == MessageBoxButton.YesNo || model.Buttons == MessageBoxButton.YesNoCancel ? MessageBoxResult.Yes : MessageBoxResult.OK);
-            OK2.Click += (s, e) => Close(model.Buttons == MessageBoxButton.YesNo || model.Buttons == MessageBoxButton.YesNoCancel ? MessageBoxResult.No : MessageBoxResult.Cancel);
+            AcceptButton.Click += (s, e) => Close(model.Buttons == MessageBoxButton.YesNo || model.Buttons == MessageBoxButton.YesNoCancel ? MessageBoxResult.Yes : MessageBoxResult.OK);
+            DeclineButton.Click += (s, e) => Close(model.Buttons == MessageBoxButton.YesNo || model.Buttons == MessageBoxButton.YesNoCancel ? MessageBoxResult.No : MessageBoxResult.Cancel);
             cancel.Click += (s, e) => Close(MessageBoxResult.Cancel);
 
             StackPanel buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
             buttons.Children.Add(CopyLog);
             buttons.Children.Add(StackTrace);
-            buttons.Children.Add(OK1);
-            buttons.Children.Add(OK2);
+            buttons.Children.Add(AcceptButton);
+            buttons.Children.Add(DeclineButton);
             buttons.Children.Add(cancel);
             StackPanel content = new StackPanel();
             content.Children.Add(new TextBlock { Text = model.Text, Margin = new Thickness(8), TextWrapping = TextWrapping.Wrap });
@@ -62,8 +62,8 @@ namespace App.Profiles
             SetButtons(model.Buttons);
         }
 
-        public Button OK1 { get; private set; }
-        public Button OK2 { get; private set; }
+        public Button AcceptButton { get; private set; }
+        public Button DeclineButton { get; private set; }
         public Button CopyLog { get; private set; }
         public Button StackTrace { get; private set; }
         public TextBox InputBox { get; private set; }
@@ -74,7 +74,7 @@ namespace App.Profiles
         /// </summary>
         public void SetButtons(MessageBoxButton buttons)
         {
-            OK2.Visibility = buttons == MessageBoxButton.OK ? Visibility.Collapsed : Visibility.Visible;
+            DeclineButton.Visibility = buttons == MessageBoxButton.OK ? Visibility.Collapsed : Visibility.Visible;
             cancel.Visibility = buttons == MessageBoxButton.YesNoCancel ? Visibility.Visible : Visibility.Collapsed;
         }
 

@@ -45,8 +45,8 @@ namespace App.Profiles
             }
         }
 
-        private Workout2 _myWorkout = new Workout2();
-        public Workout2 MyWorkout
+        private Workout _myWorkout = new Workout();
+        public Workout MyWorkout
         {
             get { return _myWorkout; }
             set
@@ -263,7 +263,7 @@ namespace App.Profiles
         {
             string errorMessage = string.Empty;
             string title = MyWorkout.WorkoutName;
-            string workoutFileName = savesPath + @"\" + title + Workout2.FileExtension;
+            string workoutFileName = savesPath + @"\" + title + Workout.FileExtension;
 
             // The name becomes the file name under the saves folder. A dot or backslash would
             // alter the extension or the folder.
@@ -413,10 +413,10 @@ namespace App.Profiles
         private void LoadVelvavoRideFile(string fileName)
         {
             // A file that can't be read or parsed leaves the current workout as it was.
-            Workout2 loaded;
+            Workout loaded;
             try
             {
-                loaded = Workout2.LoadFromFile(fileName);
+                loaded = Workout.LoadFromFile(fileName);
             }
             catch (Exception readException)
             {
@@ -594,10 +594,10 @@ namespace App.Profiles
         {
             OpenFileDialog openSavedWorkoutFileDialog = new OpenFileDialog();
 
-            openSavedWorkoutFileDialog.DefaultExt = Workout2.FileExtension;
+            openSavedWorkoutFileDialog.DefaultExt = Workout.FileExtension;
             openSavedWorkoutFileDialog.Filter =
-                "Workout Files|*" + Workout2.FileExtension + @"|" +
-                "ERG Files|*" + Workout2.ErgFileExtension + @"|" +
+                "Workout Files|*" + Workout.FileExtension + @"|" +
+                "ERG Files|*" + Workout.ErgFileExtension + @"|" +
                 "PCV Files|*.pcv" + @"|" +
                 "All Files|*.*";
 
@@ -610,7 +610,7 @@ namespace App.Profiles
                 string fileName = openSavedWorkoutFileDialog.FileName;
                 // The comparison is case-sensitive, and every other extension, including .pcv and
                 // "All Files", is handled by LoadErg.
-                if (Path.GetExtension(fileName) == Workout2.FileExtension)
+                if (Path.GetExtension(fileName) == Workout.FileExtension)
                 {
                     LoadVelvavoRideFile(fileName);
                 }

@@ -20,11 +20,11 @@ namespace App.Profiles
     {
         List<TrainingPlan> trainingPlans = new List<TrainingPlan>();
 
-        private readonly ObservableCollection<Workout2> allWorkoutDefinitions = new ObservableCollection<Workout2>();
+        private readonly ObservableCollection<Workout> allWorkoutDefinitions = new ObservableCollection<Workout>();
 
         private readonly WorkoutSelection defaultWorkout = new WorkoutSelection();
 
-        private g.List<Workout2> workoutDefinitionList = new g.List<Workout2>();
+        private g.List<Workout> workoutDefinitionList = new g.List<Workout>();
         private readonly List<BikeProfile> availableUserBikesProfiles = new List<BikeProfile>();
 
         private short numUsers;
@@ -172,7 +172,7 @@ namespace App.Profiles
         }
 
 
-        public List<Workout2> WorkoutDefinitionList
+        public List<Workout> WorkoutDefinitionList
         {
             get { return workoutDefinitionList; }
             set { workoutDefinitionList = value; OnPropertyChanged("WorkoutDefinitionList"); }
@@ -375,9 +375,9 @@ namespace App.Profiles
             Properties.Settings.Default.Save();
 
             // The selection can be a plan entry wrapped in WorkoutItemViewModel or a plain
-            // Workout2 from the list. If it is neither, CurrentWorkout keeps its previous value.
+            // Workout from the list. If it is neither, CurrentWorkout keeps its previous value.
             var wd = SelectedWorkout as WorkoutItemViewModel;
-            var blk = SelectedWorkout as Workout2;
+            var blk = SelectedWorkout as Workout;
 
             if (wd != null)
             {
@@ -475,7 +475,7 @@ namespace App.Profiles
         /// </summary>
         private WorkoutItemViewModel GetWorkout(string name)
         {
-            Workout2 workout = this.allWorkoutDefinitions.FirstOrDefault(c => c.WorkoutName == name);
+            Workout workout = this.allWorkoutDefinitions.FirstOrDefault(c => c.WorkoutName == name);
             return workout == null ? null : new WorkoutItemViewModel(workout);
         }
 
@@ -496,7 +496,7 @@ namespace App.Profiles
         /// </summary>
         public void ApplyFilterAndSort()
         {
-            List<Workout2> defsToFilter;
+            List<Workout> defsToFilter;
 
             if (!string.IsNullOrEmpty(searchText))
             {
@@ -555,7 +555,7 @@ namespace App.Profiles
                             using (var reader = new StreamReader(stream))
                             {
                                 var fileContents = reader.ReadToEnd();
-                                var definition = Workout2.FromXml(new StringReader(fileContents));
+                                var definition = Workout.FromXml(new StringReader(fileContents));
 
 
                                 if (definition != null)
@@ -577,7 +577,7 @@ namespace App.Profiles
             AppLogger.Log(definitionFiles.Length + " external workout definitions" );
             foreach (var file in definitionFiles)
             {
-                var definition = Workout2.LoadFromFile(file);
+                var definition = Workout.LoadFromFile(file);
 
                 if (definition != null)
                     allWorkoutDefinitions.Add(definition);

@@ -3,14 +3,14 @@ using VelvaVo.Core.ViewModels;
 namespace App.Profiles
 {
     /// <summary>
-    /// List item for one Workout2. Each setter raises PropertyChanged only when the value really
+    /// List item for one Workout. Each setter raises PropertyChanged only when the value really
     /// changes.
     /// </summary>
     public sealed class WorkoutItemViewModel : ViewModelBase, ISelectable
     {
         public WorkoutItemViewModel() { }
 
-        public WorkoutItemViewModel(Workout2 workout) => Workout = workout;
+        public WorkoutItemViewModel(Workout workout) => Workout = workout;
 
         bool isSelected = false;
         public bool IsSelected
@@ -40,13 +40,13 @@ namespace App.Profiles
             }
         }
 
-        Workout2 workout;
-        public Workout2 Workout
+        Workout workout;
+        public Workout Workout
         {
             get { return workout; }
             set
             {
-                // This is reference comparison unless Workout2 defines its own != operator.
+                // This is reference comparison unless Workout defines its own != operator.
                 if (workout != value)
                 {
                     workout = value;

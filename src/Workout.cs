@@ -16,7 +16,7 @@ using Visiblox.Charts.Primitives;
 /// A workout made of single intervals and repeated interval blocks. WorkoutMinutes is kept in step
 /// with WorkoutList and raised for binding.
 /// </summary>
-public sealed class Workout2 : ISelectable, INotifyPropertyChanged
+public sealed class Workout : ISelectable, INotifyPropertyChanged
 {
     /// <summary>
     /// The extensions of the editor's own workout files and of ERG files.
@@ -32,7 +32,7 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
     /// <summary>
     /// Every add, remove or reported item change in WorkoutList recomputes WorkoutMinutes.
     /// </summary>
-    public Workout2()
+    public Workout()
     {
         workoutList.ListChanged += workoutList_ListChanged;
     }
@@ -341,11 +341,11 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
     }
 
     // Static factory method.
-    public static Workout2 FromXml(System.IO.StringReader stringReader)
+    public static Workout FromXml(System.IO.StringReader stringReader)
     {
         // Returns null if the XML cannot be parsed, and the error is logged. A missing Iterations
         // reads as 0 and is raised to 1, and a missing IsFtpTest reads as false.
-        Workout2 workout = new Workout2();
+        Workout workout = new Workout();
         double workoutMinutes = 0;
 
         try
@@ -441,9 +441,9 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
     }
 
     // Static factory method.
-    public static Workout2 LoadFromFile(string path)
+    public static Workout LoadFromFile(string path)
     {
-        Workout2 workout = new Workout2();
+        Workout workout = new Workout();
 
         AppLogger.Log("Loading path: " + Path.GetFileName(path));
 
@@ -454,7 +454,7 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
 
             // Load the workout from the string representation, kind of eats some memory and CPU, but
             // it's cleaner to compartmentalize it.
-            workout = Workout2.FromXml(new StringReader(text));
+            workout = Workout.FromXml(new StringReader(text));
         }
 
         return workout;
@@ -539,7 +539,7 @@ public sealed class Workout2 : ISelectable, INotifyPropertyChanged
     private sealed class RenderState
     {
         public string label;
-        public Workout2 workout;
+        public Workout workout;
         public int width;
         public int height;
     }

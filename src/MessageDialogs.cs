@@ -39,27 +39,18 @@ sealed class MessageDialogs
     /// Display a Message with Text in body, custom title,
     /// and variable number of buttons (currently limited to 1 or 2)
     /// </summary>
-    static public MessageBoxResult ShowMessageWithButtonLabels(string MessageBoxText, string Title, MessageBoxButton SelectButtons, string OKButton1, string OKButton2)
+    static public MessageBoxResult ShowMessageWithButtonLabels(string MessageBoxText, string Title, MessageBoxButton SelectButtons, string AcceptButtonText, string DeclineButtonText)
     {
         // The two extra buttons are captioned Copy and Stack.
-        return ShowCustomMessage(MessageBoxText, Title, SelectButtons, OKButton1, OKButton2, "Copy", "Stack");
+        return ShowCustomMessage(MessageBoxText, Title, SelectButtons, AcceptButtonText, DeclineButtonText, "Copy", "Stack");
     }
 
     /// <summary>
     /// Display a Message with Text in body, custom title,
     /// and variable number of buttons (currently limited to 1 or 2)
     /// </summary> 
-    static public MessageBoxResult ShowCustomMessage(string MessageBoxText, string Title, MessageBoxButton SelectButtons, string OKButton1, string OKButton2, string OKButton3, string OKButton4)
+    static public MessageBoxResult ShowCustomMessage(string MessageBoxText, string Title, MessageBoxButton SelectButtons, string AcceptButtonText, string DeclineButtonText, string CopyLogButtonText, string StackTraceButtonText)
     {
-        // Local variables so we can do instance-based dispatching when necessary.
-        string private_MessageBoxText = MessageBoxText;
-        string private_Title = Title;
-        MessageBoxButton private_SelectButtons = SelectButtons;
-        string private_OKButton1 = OKButton1;
-        string private_OKButton2 = OKButton2;
-        string private_OKButton3 = OKButton3;
-        string private_OKButton4 = OKButton4;
-
         // On the UI thread the dialog is shown directly. From any other thread it is marshalled
         // over, and the caller blocks until the dialog closes.
         if (Application.Current.Dispatcher.CheckAccess())
@@ -68,22 +59,22 @@ sealed class MessageDialogs
 
             MessageBoxResult result = MessageBoxResult.None;
 
-            MessageBoxModel msgToDisplay = new MessageBoxModel(private_MessageBoxText, private_Title, private_SelectButtons);
-            MessageWindow dmb = new MessageWindow(msgToDisplay);
+            MessageBoxModel msgToDisplay = new MessageBoxModel(MessageBoxText, Title, SelectButtons);
+            MessageWindow dialog = new MessageWindow(msgToDisplay);
 
             // Make sure the dialog appears over the main window.
-            dmb.Owner = Application.Current.MainWindow;
+            dialog.Owner = Application.Current.MainWindow;
             // The dialog is as wide as the main window.
-            dmb.Width = Application.Current.MainWindow.Width;
+            dialog.Width = Application.Current.MainWindow.Width;
 
-            dmb.SetButtons(private_SelectButtons);
-            dmb.OK1.Content = private_OKButton1;
-            dmb.OK2.Content = private_OKButton2;
-            dmb.CopyLog.Content = private_OKButton3;
-            dmb.StackTrace.Content = private_OKButton4;
+            dialog.SetButtons(SelectButtons);
+            dialog.AcceptButton.Content = AcceptButtonText;
+            dialog.DeclineButton.Content = DeclineButtonText;
+            dialog.CopyLog.Content = CopyLogButtonText;
+            dialog.StackTrace.Content = StackTraceButtonText;
 
-            dmb.ShowDialog();
-            result = dmb.GetResult();
+            dialog.ShowDialog();
+            result = dialog.GetResult();
 
             // Return dialog results.
             return result;
@@ -97,21 +88,21 @@ sealed class MessageDialogs
             Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(
                 () =>
                 {
-                    MessageBoxModel msgToDisplay = new MessageBoxModel(private_MessageBoxText, private_Title, private_SelectButtons);
-                    MessageWindow dmb = new MessageWindow(msgToDisplay);
+                    MessageBoxModel msgToDisplay = new MessageBoxModel(MessageBoxText, Title, SelectButtons);
+                    MessageWindow dialog = new MessageWindow(msgToDisplay);
 
                     // Make sure the dialog appears over the main window.
-                    dmb.Owner = Application.Current.MainWindow;
-                    dmb.Width = Application.Current.MainWindow.Width;
+                    dialog.Owner = Application.Current.MainWindow;
+                    dialog.Width = Application.Current.MainWindow.Width;
 
-                    dmb.SetButtons(private_SelectButtons);
-                    dmb.OK1.Content = private_OKButton1;
-                    dmb.OK2.Content = private_OKButton2;
-                    dmb.CopyLog.Content = private_OKButton3;
-                    dmb.StackTrace.Content = private_OKButton4;
+                    dialog.SetButtons(SelectButtons);
+                    dialog.AcceptButton.Content = AcceptButtonText;
+                    dialog.DeclineButton.Content = DeclineButtonText;
+                    dialog.CopyLog.Content = CopyLogButtonText;
+                    dialog.StackTrace.Content = StackTraceButtonText;
 
-                    dmb.ShowDialog();
-                    result = dmb.GetResult();
+                    dialog.ShowDialog();
+                    result = dialog.GetResult();
                 }));
 
             // Return dialog results.
@@ -133,24 +124,24 @@ sealed class MessageDialogs
             "Enter a workout author's name" + Environment.NewLine + "(or enter your account email during upload)"
             , "Set Workout Author", MessageBoxButton.OK);
 
-        MessageWindow dmb = new MessageWindow(msgToDisplay);
+        MessageWindow dialog = new MessageWindow(msgToDisplay);
 
         // Make sure the dialog appears over the main window.
-        dmb.Owner = Application.Current.MainWindow;
-        dmb.Width = Application.Current.MainWindow.Width;
+        dialog.Owner = Application.Current.MainWindow;
+        dialog.Width = Application.Current.MainWindow.Width;
 
         // The input box is made visible only in this dialog, and the two buttons are captioned Set
         // and Cancel.
-        dmb.SetButtons(MessageBoxButton.OKCancel);
-        dmb.InputBox.Visibility = Visibility.Visible;
-        dmb.OK1.Content = "Set";
-        dmb.OK2.Content = "Cancel";
-        dmb.ShowDialog();
+        dialog.SetButtons(MessageBoxButton.OKCancel);
+        dialog.InputBox.Visibility = Visibility.Visible;
+        dialog.AcceptButton.Content = "Set";
+        dialog.DeclineButton.Content = "Cancel";
+        dialog.ShowDialog();
 
-        result = dmb.GetInputBoxValue();
+        result = dialog.GetInputBoxValue();
 
         // A cancelled dialog returns the text "Cancel", whatever was typed.
-        if (dmb.GetResult() == MessageBoxResult.Cancel)
+        if (dialog.GetResult() == MessageBoxResult.Cancel)
         {
             result = "Cancel";
         }

@@ -1,6 +1,6 @@
 /// <summary>
 /// The kind of a ValueBinding.
 /// </summary>
-enum ValueKind2
+enum BindingKind
 {
 }
