@@ -5,11 +5,11 @@ using VelvaVo.Core.ViewModels;
 public sealed class CyclingSensorViewModel : ViewModelBase
 {
     public byte channelId;
-    public byte deviceId;
-    public int maxPower;
-    public int minPower;
-    public int averageCadence;
-    public int crankLength;
+    public byte instantaneousCadence;
+    public int wheelPeriod;
+    public int wheelAccumulatedTorque;
+    public int crankPeriod;
+    public int crankAccumulatedTorque;
     public byte gearIndex;
     public int averageSpeed;
     public int speed;
@@ -17,9 +17,9 @@ public sealed class CyclingSensorViewModel : ViewModelBase
     public int heartRate;
     public int calories;
     public DateTime timestamp;
-    public byte? optionalValueA = null;
-    public byte? optionalValueB = null;
-    public byte? optionalValueC = null;
+    public byte? wheelTorqueEventCount = null;
+    public byte? crankTorqueEventCount = null;
+    public byte? powerEventCount = null;
 
     private byte _cadence;
 
@@ -27,7 +27,7 @@ public sealed class CyclingSensorViewModel : ViewModelBase
 
     private int _cumulativeOperatingTime;
 
-    private int _snn;
+    private int serialNumber;
 
     public CyclingSensorViewModel()
     {
@@ -103,11 +103,11 @@ public sealed class CyclingSensorViewModel : ViewModelBase
     {
         get
         {
-            return _snn;
+            return serialNumber;
         }
         set
         {
-            _snn = value;
+            serialNumber = value;
             OnPropertyChanged("SerialNumber");
         }
 

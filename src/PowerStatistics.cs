@@ -13,16 +13,14 @@ internal sealed partial class PowerStatistics
     /// <returns>Intensity factor (normalized power / FTP).</returns>
     public static double ComputeIntensityFactor(List<DisplayDataBase> powerHistory, double ftp)
     {
-        double a = ftp;
-
         // Express power measurements relative to FTP
-        DisplayDataList<DisplayDataBase> randomList = new DisplayDataList<DisplayDataBase>();
+        DisplayDataList<DisplayDataBase> relativePower = new DisplayDataList<DisplayDataBase>();
         // Each MainValue is divided by ftp, so 200 W at an FTP of 250 becomes 0.8 and the result
         // is a ratio, not watts.
-        randomList.AddRange(powerHistory.Select(dataPoint => new BikePowerDisplayData(dataPoint.MainValue / a, dataPoint.ElapsedMinutes)));
+        relativePower.AddRange(powerHistory.Select(dataPoint => new BikePowerDisplayData(dataPoint.MainValue / ftp, dataPoint.ElapsedMinutes)));
 
         // Compute intensity factor
-        List<double> rolling30SecondAverageData = MakeRolling30SecondAverage<DisplayDataBase>(randomList, new TimeSpan(0, 0, 30)).Select(dataPoint => Math.Pow(dataPoint.MainValue, 4)).ToList();
+        List<double> rolling30SecondAverageData = MakeRolling30SecondAverage<DisplayDataBase>(relativePower, new TimeSpan(0, 0, 30)).Select(dataPoint => Math.Pow(dataPoint.MainValue, 4)).ToList();
         // Rolling averages of 0.8 and 1.0 have fourth powers 0.4096 and 1; their mean 0.7048 has a
         // fourth root of about 0.916, above the plain mean 0.9, so hard stretches weigh more.
         if (rolling30SecondAverageData.Count > 0)
@@ -170,19 +168,19 @@ internal sealed partial class PowerStatistics
 
         if (powerCount > 0)
         {
-            powerAverage = (double)powerSum / (double)powerCount;
+            powerAverage = powerSum / powerCount;
         }
         if (cadenceCount > 0)
         {
-            cadenceAverage = (double)cadenceSum / (double)cadenceCount;
+            cadenceAverage = cadenceSum / cadenceCount;
         }
         if (speedCount > 0)
         {
-            speedAverage = (double)speedSum / (double)speedCount;
+            speedAverage = speedSum / speedCount;
         }
         if (heartRateCount > 0)
         {
-            heartRateAverage = (double)heartRateSum / (double)heartRateCount;
+            heartRateAverage = heartRateSum / heartRateCount;
         }
     }
 
@@ -199,9 +197,8 @@ internal sealed partial class PowerStatistics
         // the trimming below to work.
         List<BikePowerDisplayData> measurementsInTargetTimeFrame = new List<BikePowerDisplayData>();
 
-        BestEffort maximumPowerIntervalHolder = new BestEffort();
-        maximumPowerIntervalHolder.IntervalLengthInSeconds = lengthOfMaxPowerIntervalInSeconds;
-        BestEffort theTime = maximumPowerIntervalHolder;
+        BestEffort bestEffort = new BestEffort();
+        bestEffort.IntervalLengthInSeconds = lengthOfMaxPowerIntervalInSeconds;
 
         foreach (BikePowerDisplayData measurement in powerHistory)
         {
@@ -250,17 +247,17 @@ internal sealed partial class PowerStatistics
             // 0.5 and 1.0 minutes with 200 W and 300 W after the first give (100 + 150) / 1 = 250
             // W. Only a strictly greater average replaces the best, so ties keep the earlier
             // window.
-            if (averagePower > theTime.Power)
+            if (averagePower > bestEffort.Power)
             {
-                theTime.Power = averagePower;
-                theTime.IntervalStartTimeInMinutes = measurementsInTargetTimeFrame.First().ElapsedMinutes;
-                theTime.IntervalEndTimeInMinutes = measurementsInTargetTimeFrame.Last().ElapsedMinutes;
+                bestEffort.Power = averagePower;
+                bestEffort.IntervalStartTimeInMinutes = measurementsInTargetTimeFrame.First().ElapsedMinutes;
+                bestEffort.IntervalEndTimeInMinutes = measurementsInTargetTimeFrame.Last().ElapsedMinutes;
             }
         }
 
         // If no window reaches 95% of the interval, only IntervalLengthInSeconds has been set on
         // the result.
-        return theTime;
+        return bestEffort;
     }
 
     /// <summary>

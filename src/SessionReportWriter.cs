@@ -29,14 +29,14 @@ public sealed class SessionReportWriter
         Directory.CreateDirectory(saveDirectoryPath);
 
         // Compute ride duration in minutes
-        double maxPower;
+        double rideMinutes;
         // Max throws on an empty sequence, and Where throws on a null list; both land in the catch
         // below.
         try
         {
-            // maxPower holds the latest ElapsedMinutes among non-target samples, so target entries
-            // never stretch the reported ride length.
-            maxPower = sensorHistory.Where(d =>
+            // The latest ElapsedMinutes among non-target samples, so target entries never stretch
+            // the reported ride length.
+            rideMinutes = sensorHistory.Where(d =>
                                 !(d is TargetValuesDisplayData) && !(d is TargetPowerDisplayData)).
                                 Max(d => d.ElapsedMinutes);
    
@@ -44,17 +44,17 @@ public sealed class SessionReportWriter
         catch
         {
             // With no qualifying samples the ride length is 0, which also makes relativeWork 0.
-            maxPower = 0;
+            rideMinutes = 0;
         }
 
         // Compute intensity factor
         List<DisplayDataBase> sensorHistoryData = sensorHistory.Where(d => (d is BikePowerDisplayData)).ToList();
         // Only BikePowerDisplayData samples reach the computation, and each is divided by
         // profile.Ftp there.
-        double variabilityIndex = PowerStatistics.ComputeIntensityFactor(sensorHistoryData, profile.Ftp);
+        double intensityFactor = PowerStatistics.ComputeIntensityFactor(sensorHistoryData, profile.Ftp);
 
         // Compute relative work
-        double relativeWork = Math.Pow(variabilityIndex, 2) * (maxPower / 60) * 100;
+        double relativeWork = Math.Pow(intensityFactor, 2) * (rideMinutes / 60) * 100;
 
 
         // The file name is built from the profile's directory and the start time, so two rides for
@@ -75,8 +75,8 @@ public sealed class SessionReportWriter
         fileWriter.WriteLine(StringResources.DecodeString(-2144490028), StringResources.DecodeString(-2144490168), profile.Gender);
         fileWriter.WriteLine(StringResources.DecodeString(-2144490028), StringResources.DecodeString(-2144490155), Convert.ToString(profile.Ftp, CultureInfo.InvariantCulture));
         fileWriter.WriteLine(StringResources.DecodeString(-2144490028), StringResources.DecodeString(-2144490141), Convert.ToString(profile.Weight, CultureInfo.InvariantCulture));
-        fileWriter.WriteLine(StringResources.DecodeString(-2144490028), StringResources.DecodeString(-2144490132), Convert.ToString(maxPower, CultureInfo.InvariantCulture));
-        fileWriter.WriteLine(StringResources.DecodeString(-2144490028), StringResources.DecodeString(-2144490236), Convert.ToString(variabilityIndex, CultureInfo.InvariantCulture));
+        fileWriter.WriteLine(StringResources.DecodeString(-2144490028), StringResources.DecodeString(-2144490132), Convert.ToString(rideMinutes, CultureInfo.InvariantCulture));
+        fileWriter.WriteLine(StringResources.DecodeString(-2144490028), StringResources.DecodeString(-2144490236), Convert.ToString(intensityFactor, CultureInfo.InvariantCulture));
         // relativeWork is the squared factor times hours times 100; a factor of 0.8 over 90
         // minutes gives 0.64 × 1.5 × 100 = 96.
         fileWriter.WriteLine(StringResources.DecodeString(-2144490028), StringResources.DecodeString(-2144490220), Convert.ToString(relativeWork, CultureInfo.InvariantCulture));

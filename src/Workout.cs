@@ -473,7 +473,7 @@ public sealed class Workout : ISelectable, INotifyPropertyChanged
 
         // Null means the render has not finished. The render always sets a string, empty on
         // failure, and that ends the wait below.
-        job.label = null;
+        job.base64Png = null;
 
         if (Application.Current.Dispatcher.CheckAccess())
         {
@@ -486,11 +486,11 @@ public sealed class Workout : ISelectable, INotifyPropertyChanged
                 encoder.Frames.Add(BitmapFrame.Create(renderTargetBitmap));
                 encoder.Save(ms);
                 byte[] binaryData = ms.ToArray();
-                job.label = Convert.ToBase64String(binaryData);
+                job.base64Png = Convert.ToBase64String(binaryData);
             }
             else
             {
-                job.label = "";
+                job.base64Png = "";
             }
         }
         else
@@ -508,23 +508,23 @@ public sealed class Workout : ISelectable, INotifyPropertyChanged
                         encoder.Frames.Add(BitmapFrame.Create(renderTargetBitmap));
                         encoder.Save(ms);
                         byte[] binaryData = ms.ToArray();
-                        job.label = Convert.ToBase64String(binaryData);
+                        job.base64Png = Convert.ToBase64String(binaryData);
                     }
                     else
                     {
-                        job.label = "";
+                        job.base64Png = "";
                     }
                 }
                 catch (Exception e)
                 {
                     // A failed render gives an empty string, which ends the wait below.
                     AppLogger.Log("Preview render failed: " + e.Message);
-                    job.label = "";
+                    job.base64Png = "";
                 }
             }));
 
-            // Wait for job.label to be not null.
-            while (job.label == null)
+            // Wait for job.base64Png to be not null.
+            while (job.base64Png == null)
             {
                 // Blocks the calling thread until the UI thread has run the render, so the UI
                 // thread must not be waiting on this caller.
@@ -532,13 +532,13 @@ public sealed class Workout : ISelectable, INotifyPropertyChanged
             }
         }
 
-        return job.label;
+        return job.base64Png;
     }
 
     // Helper class to carry render data to the GUI thread.
     private sealed class RenderState
     {
-        public string label;
+        public string base64Png;
         public Workout workout;
         public int width;
         public int height;

@@ -27,8 +27,8 @@ public sealed class WorkoutExporter
         double currentPower = 0;
         double cadence = 0;
         double targetPower = 0;
-        double sHb = 0;
-        double uhBc = 0;
+        double saturatedHemoglobin = 0;
+        double totalHemoglobin = 0;
 
         // Get Display Data, with 1 second resolution.
         List<DisplayDataBase> displayDataBase = DisplayDataUtils.CreateMasterDisplayDataList(null,
@@ -63,8 +63,8 @@ public sealed class WorkoutExporter
                         Convert.ToString(currentSpeed, System.Globalization.CultureInfo.InvariantCulture),
                         Convert.ToString(currentPower, System.Globalization.CultureInfo.InvariantCulture),
                         Convert.ToString(cadence, System.Globalization.CultureInfo.InvariantCulture),
-                        Convert.ToString(sHb, System.Globalization.CultureInfo.InvariantCulture),
-                        Convert.ToString(uhBc, System.Globalization.CultureInfo.InvariantCulture));
+                        Convert.ToString(saturatedHemoglobin, System.Globalization.CultureInfo.InvariantCulture),
+                        Convert.ToString(totalHemoglobin, System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
 
@@ -104,21 +104,21 @@ public sealed class WorkoutExporter
 
             if (mod != null)
             {
-                sHb = mod.SaturatedHemoglobinPercentage;
-                uhBc = mod.TotalHemoglobinConcentration;
+                saturatedHemoglobin = mod.SaturatedHemoglobinPercentage;
+                totalHemoglobin = mod.TotalHemoglobinConcentration;
             }
         }
 
         // The final second gets its row here, using the values held at the end.
         txtWriter.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7}",
-            new TimeSpan(0, 0, 0, Convert.ToInt32(last_time)),
+            new TimeSpan(0, 0, 0, last_time),
             Convert.ToString(targetPower, System.Globalization.CultureInfo.InvariantCulture),
             Convert.ToString(currentHeartRate, System.Globalization.CultureInfo.InvariantCulture),
             Convert.ToString(currentSpeed, System.Globalization.CultureInfo.InvariantCulture),
             Convert.ToString(currentPower, System.Globalization.CultureInfo.InvariantCulture),
             Convert.ToString(cadence, System.Globalization.CultureInfo.InvariantCulture),
-            Convert.ToString(sHb, System.Globalization.CultureInfo.InvariantCulture),
-            Convert.ToString(uhBc, System.Globalization.CultureInfo.InvariantCulture));
+            Convert.ToString(saturatedHemoglobin, System.Globalization.CultureInfo.InvariantCulture),
+            Convert.ToString(totalHemoglobin, System.Globalization.CultureInfo.InvariantCulture));
 
         // Close flushes the writer and closes the file stream.
         txtWriter.Close();

@@ -262,7 +262,7 @@ namespace App.Profiles
 
             // A page counts only when its event counter differs from the last one seen. A repeated
             // page yields no new data.
-            if (data.optionalValueC != null && data.optionalValueC != previousData.optionalValueC)
+            if (data.powerEventCount != null && data.powerEventCount != previousData.powerEventCount)
             {
                 displayData.PowerData.IsNewPowerData = true;
                 displayData.CadenceData.IsNewCadenceData = true;
@@ -273,7 +273,7 @@ namespace App.Profiles
                 displayData.PowerData.TimeReceived = data.timestamp;
                 displayData.CadenceData.TimeReceived = data.timestamp;
 
-                previousData.optionalValueC = data.optionalValueC;
+                previousData.powerEventCount = data.powerEventCount;
                 previousData.Power = data.Power;
                 previousData.Cadence = data.Cadence;
             }
@@ -314,17 +314,17 @@ namespace App.Profiles
 
             // The first page of this type only seeds the previous counters. Readings start from
             // the second page.
-            if (data.optionalValueA != null && data.optionalValueA != previousData.optionalValueA)
+            if (data.wheelTorqueEventCount != null && data.wheelTorqueEventCount != previousData.wheelTorqueEventCount)
             {
-                if (previousData.optionalValueA != null)
+                if (previousData.wheelTorqueEventCount != null)
                 {
                     // Delta8 returns a byte, so one step covers at most 255 revolutions.
-                    byte crankRevolutions = AntDeviceBase.Delta8(data.optionalValueA.Value, previousData.optionalValueA.Value);
-                    int crankTimeDifference = AntDeviceBase.Delta16(data.maxPower, previousData.maxPower);
-                    int crankTorqueDiff = AntDeviceBase.Delta16(data.minPower, previousData.minPower);
+                    byte wheelRevolutions = AntDeviceBase.Delta8(data.wheelTorqueEventCount.Value, previousData.wheelTorqueEventCount.Value);
+                    int wheelTimeDifference = AntDeviceBase.Delta16(data.wheelPeriod, previousData.wheelPeriod);
+                    int wheelTorqueDiff = AntDeviceBase.Delta16(data.wheelAccumulatedTorque, previousData.wheelAccumulatedTorque);
                     // Time is counted in 1/2048 s ticks, so 2048 ticks is 1 s.
-                    double elapsedSeconds = crankTimeDifference / 2048.0;
-                    double distanceTravelled = wheelCircumference * crankRevolutions;
+                    double elapsedSeconds = wheelTimeDifference / 2048.0;
+                    double distanceTravelled = wheelCircumference * wheelRevolutions;
 
                     if (distanceTravelled > 0 && elapsedSeconds > 0)
                     {
@@ -336,13 +336,13 @@ namespace App.Profiles
                         displayData.SpeedData.TimeReceived = data.timestamp;
                     }
 
-                    if (crankTimeDifference > 0 && crankRevolutions > 0)
+                    if (wheelTimeDifference > 0 && wheelRevolutions > 0)
                     {
                         displayData.PowerData.IsNewPowerData = true;
                         // Example: 1 revolution in 2048 ticks with a torque difference of 320
                         // gives 10 × 2π, about 62.8.
-                        double angularVelocity = 2 * Math.PI * crankRevolutions / (crankTimeDifference / 2048.0);
-                        double instantaneousTorque = crankTorqueDiff / (32.0 * crankRevolutions);
+                        double angularVelocity = 2 * Math.PI * wheelRevolutions / (wheelTimeDifference / 2048.0);
+                        double instantaneousTorque = wheelTorqueDiff / (32.0 * wheelRevolutions);
                         double work = instantaneousTorque * angularVelocity;
                         // Values above 2000 from this page are reported as zero power.
                         if (work > 2000) { work = 0; }
@@ -351,27 +351,27 @@ namespace App.Profiles
                     }
 
                     // 0xff in this byte means no cadence value, so cadence is left unchanged.
-                    if (data.deviceId != 0xff)
+                    if (data.instantaneousCadence != 0xff)
                     {
                         displayData.CadenceData.IsNewCadenceData = true;
-                        displayData.CadenceData.Cadence = data.deviceId;
+                        displayData.CadenceData.Cadence = data.instantaneousCadence;
                         displayData.CadenceData.TimeReceived = data.timestamp;
                     }
                 }
 
-                previousData.optionalValueA = data.optionalValueA;
-                previousData.maxPower = data.maxPower;
-                previousData.minPower = data.minPower;
+                previousData.wheelTorqueEventCount = data.wheelTorqueEventCount;
+                previousData.wheelPeriod = data.wheelPeriod;
+                previousData.wheelAccumulatedTorque = data.wheelAccumulatedTorque;
             }
 
-            if (data.optionalValueB != null && data.optionalValueB != previousData.optionalValueB)
+            if (data.crankTorqueEventCount != null && data.crankTorqueEventCount != previousData.crankTorqueEventCount)
             {
                 // As with the page above, the first page of this type only stores the counters.
-                if (previousData.optionalValueB != null)
+                if (previousData.crankTorqueEventCount != null)
                 {
-                    byte crankRevolutions = AntDeviceBase.Delta8(data.optionalValueB.Value, previousData.optionalValueB.Value);
-                    int crankTimeDifference = AntDeviceBase.Delta16(data.averageCadence, previousData.averageCadence);
-                    int crankTorqueDiff = AntDeviceBase.Delta16(data.crankLength, previousData.crankLength);
+                    byte crankRevolutions = AntDeviceBase.Delta8(data.crankTorqueEventCount.Value, previousData.crankTorqueEventCount.Value);
+                    int crankTimeDifference = AntDeviceBase.Delta16(data.crankPeriod, previousData.crankPeriod);
+                    int crankTorqueDiff = AntDeviceBase.Delta16(data.crankAccumulatedTorque, previousData.crankAccumulatedTorque);
 
                     if (crankTimeDifference > 0)
                     {
@@ -393,9 +393,9 @@ namespace App.Profiles
                     }
                 }
 
-                previousData.optionalValueB = data.optionalValueB;
-                previousData.averageCadence = data.averageCadence;
-                previousData.crankLength = data.crankLength;
+                previousData.crankTorqueEventCount = data.crankTorqueEventCount;
+                previousData.crankPeriod = data.crankPeriod;
+                previousData.crankAccumulatedTorque = data.crankAccumulatedTorque;
             }
 
             return displayData;
@@ -416,21 +416,21 @@ namespace App.Profiles
             switch (pageType)
             {
                 case 0x10:
-                    data.optionalValueC = payload[1];
+                    data.powerEventCount = payload[1];
                     data.gearIndex = payload[2];
                     data.Cadence = payload[3];
                     data.Power = payload[6] + (payload[7] << 8);
                     break;
                 case 0x11:
-                    data.optionalValueA = payload[1];
-                    data.maxPower = payload[4] + (payload[5] << 8);
-                    data.minPower = payload[6] + (payload[7] << 8);
-                    data.deviceId = payload[3];
+                    data.wheelTorqueEventCount = payload[1];
+                    data.wheelPeriod = payload[4] + (payload[5] << 8);
+                    data.wheelAccumulatedTorque = payload[6] + (payload[7] << 8);
+                    data.instantaneousCadence = payload[3];
                     break;
                 case 0x12:
-                    data.optionalValueB = payload[1];
-                    data.averageCadence = payload[4] + (payload[5] << 8);
-                    data.crankLength = payload[6] + (payload[7] << 8);
+                    data.crankTorqueEventCount = payload[1];
+                    data.crankPeriod = payload[4] + (payload[5] << 8);
+                    data.crankAccumulatedTorque = payload[6] + (payload[7] << 8);
                     break;
                 case 0x50:
                     data.speed = payload[4] + (payload[5] << 8);
