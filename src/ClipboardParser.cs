@@ -27,17 +27,17 @@ public static class ClipboardParser {
         }
 
         if (parseClipboardData != null) {
-            string sine;
+            string text;
 
             // CSV data may arrive as a MemoryStream instead of a string.
-            if ((sine = someData as string) == null && someData is MemoryStream) {
+            if ((text = someData as string) == null && someData is MemoryStream) {
                 var memoryStream = someData as MemoryStream;
                 var reader = new StreamReader(memoryStream);
-                sine = reader.ReadToEnd();
+                text = reader.ReadToEnd();
             }
 
             // Rows split on CRLF only, and empty rows are dropped.
-            string[] lines = sine.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             if (lines != null && lines.Length > 0) {
                 ret = new List<string[]>();
@@ -65,35 +65,35 @@ public static class ClipboardParser {
     /// </summary>
     private static string[] ParseLine(string line, bool isCSV) {
         char[] chars = line.ToCharArray();
-        int startIndex, endIndex, length;
+        int startIndex, endIndex, position;
         List<string> store = new List<string>();
         char character;
         char delimiter = isCSV ? ',' : '\t';
         
         startIndex = 0; endIndex = 0;
-        for (length = 0; length < chars.Length; length++) {
-            character = chars[length];
+        for (position = 0; position < chars.Length; position++) {
+            character = chars[position];
             if (character == delimiter) {
                 store.Add(line.Substring(startIndex, endIndex - startIndex));
-                startIndex = length + 1;
+                startIndex = position + 1;
                 endIndex = startIndex;
             }
             else if (isCSV && character == '"') {
                 // The field is what stands between the quotes.
-                startIndex = length + 1;
-                length++;
-                while (length < chars.Length && chars[length] != '"') {
-                    length++;
+                startIndex = position + 1;
+                position++;
+                while (position < chars.Length && chars[position] != '"') {
+                    position++;
                 }
-                if (length >= chars.Length) {
+                if (position >= chars.Length) {
                     throw new FormatException(string.Format("Wrong data format in CSV file at line: {0}. No closing quote.", line));
                 }
-                endIndex = length;
-                if (length + 1 == chars.Length) {
+                endIndex = position;
+                if (position + 1 == chars.Length) {
                     store.Add(line.Substring(startIndex, endIndex - startIndex));
                 }
             }
-            else if (length + 1 == chars.Length) {
+            else if (position + 1 == chars.Length) {
                 store.Add(line.Substring(startIndex));
                 break;
             }

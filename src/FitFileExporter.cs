@@ -114,11 +114,8 @@ public sealed class FitFileExporter
 						record.SetDistance(distance);
 						encoder.Write(record);
 					}
-					RecordMesg currentRecord=record;
-					DateTime recordTime=startTime.AddMinutes(dataPoint.ElapsedMinutes);
-					currentRecord.SetTimestamp(new  Dynastream.Fit.DateTime(recordTime.ToUniversalTime()));
-					DateTime lastTime=startTime.AddMinutes(dataPoint.ElapsedMinutes);
-					lastTimestamp=new Dynastream.Fit.DateTime(lastTime.ToUniversalTime());
+					record.SetTimestamp(pointTimestamp);
+					lastTimestamp=pointTimestamp;
 					// Out-of-range readings are dropped, so the record keeps the last valid value.
 					if(heartRate!=null && heartRate.ComputedHeartRate>=0 && heartRate.ComputedHeartRate<255){
 						record.SetHeartRate((byte)heartRate.ComputedHeartRate);
@@ -181,9 +178,8 @@ public sealed class FitFileExporter
 		finalLap.SetLapTrigger(LapTrigger.SessionEnd);
 		session.SetTotalDistance(distance);
 		AppLogger.Log(StringResources.DecodeString(-2144486959));
-		double unusedFirst,unusedFourth,unusedSeventh;
-		double maxPower,avgPower,maxCadence,avgCadence,maxSpeed,avgSpeed,minHeartRate,maxHeartRate,avgHeartRate;
-		PowerStatistics.CalculateDisplayStatistics(dataPoints,out unusedFirst,out maxPower,out avgPower,out unusedFourth,out maxCadence,out avgCadence,out unusedSeventh,out maxSpeed,out avgSpeed,out minHeartRate,out maxHeartRate,out avgHeartRate);
+		double minPower,maxPower,avgPower,minCadence,maxCadence,avgCadence,minSpeed,maxSpeed,avgSpeed,minHeartRate,maxHeartRate,avgHeartRate;
+		PowerStatistics.CalculateDisplayStatistics(dataPoints,out minPower,out maxPower,out avgPower,out minCadence,out maxCadence,out avgCadence,out minSpeed,out maxSpeed,out avgSpeed,out minHeartRate,out maxHeartRate,out avgHeartRate);
 		if(maxHeartRate>=0 && maxHeartRate<255){
 			session.SetMaxHeartRate(Convert.ToByte(maxHeartRate));
 		}

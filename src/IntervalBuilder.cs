@@ -13,13 +13,13 @@ public sealed class IntervalBuilder
 	{
 		List<BestEffort> intervals=new List<BestEffort>();
 		if(powerData.Count>0){
-			foreach(int avg in IntervalDurationsSeconds){
+			foreach(int durationSeconds in IntervalDurationsSeconds){
 				// Once one duration exceeds the session length, all later ones do too, so stop
 				// here.
-				if((double)avg>powerData.Last().ElapsedMinutes*60.0){break;}
-				BestEffort di=PowerStatistics.FindBestInterval(avg,powerData);
-				di.StartDateTime=startDateTime;
-				intervals.Add(di);
+				if(durationSeconds>powerData.Last().ElapsedMinutes*60.0){break;}
+				BestEffort bestEffort=PowerStatistics.FindBestInterval(durationSeconds,powerData);
+				bestEffort.StartDateTime=startDateTime;
+				intervals.Add(bestEffort);
 			}
 		}
 		return intervals;

@@ -19,19 +19,18 @@ public sealed class PersonalRecordsLoader
     public static void ReloadPersonalRecords(RiderProfile rider, BackgroundWorker worker)
     {
         rider.PersonalRecords.Clear();
-        string text = AppPaths.dataRoot + "\\Athletes\\" + rider.Name;
+        string riderFolder = AppPaths.dataRoot + "\\Athletes\\" + rider.Name;
         // Creates the rider folder when it is absent, so GetFiles finds nothing instead of
         // throwing.
-        Directory.CreateDirectory(text);
-        string[] files = Directory.GetFiles(text, "*.peridat");
+        Directory.CreateDirectory(riderFolder);
+        string[] files = Directory.GetFiles(riderFolder, "*.peridat");
         int i;
         // With no ride files the list stays empty and SavePersonalRecords is not called.
         if (files.Length > 0)
         {
             List<WorkoutViewModel> list = new List<WorkoutViewModel>();
             i = 1;
-            string[] array = files;
-            foreach (string fileName in array)
+            foreach (string fileName in files)
             {
                 worker.ReportProgress(0, $"Calculating Personal Records... ({i++}/{files.Length}) \"{rider.Name}\".");
                 WorkoutViewModel workout = WorkoutFileParser.ParseWorkoutFile(fileName, false);

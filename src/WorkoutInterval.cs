@@ -10,7 +10,7 @@ public sealed class WorkoutInterval:ObservableObject
 	public WorkoutInterval(double lengthMinutes,double percentOfFtp,TransitionTypeEnum transitionType,string description)
 	{
 		// Minutes to the nearest tick: one minute is 600,000,000 ticks.
-		long ticks=(long)Math.Round((double)lengthMinutes*60.0*1000.0*1000.0*10.0);
+		long ticks=(long)Math.Round(lengthMinutes*60.0*1000.0*1000.0*10.0);
 		TimeSpan length=new TimeSpan(ticks);
 		// Rounds up only when the leftover is over half a second: 1.51 min (90.6 s) becomes 91 s.
 		// A leftover of 500 ms or less is kept as it is.
@@ -51,7 +51,7 @@ public sealed class WorkoutInterval:ObservableObject
 		set {
 			// The display value is a percentage and the stored value is a fraction: 85 is stored
 			// as 0.85.
-			this.percentOfFtp=(double)value/100.0;
+			this.percentOfFtp=value/100.0;
             this.RaisePropertyChanged(StringResources.DecodeString(-2144486804));
             this.RaisePropertyChanged(StringResources.DecodeString(-2144486909));
 		}
