@@ -36,7 +36,7 @@ namespace VelvaVo
             Editor.AddNextStateHandler((sender, e) => EditorTab.IsSelected = true);
         }
 
-        private void OnLibraryAction(object sender, ViewModelBase2.ActionEventArgs e)
+        private void OnLibraryAction(object sender, ActionViewModelBase.ActionEventArgs e)
         {
             if (e.Action == "Close")
             {

@@ -436,30 +436,29 @@ namespace App.Profiles
         /// <summary>
         /// Requester's Function
         /// </summary>
-        private static byte[] RequesterCipher(UInt16 id, byte[] test)
+        private static byte[] RequesterCipher(UInt16 id, byte[] plain)
         {
             // Byte 0 passes through unchanged and keys bytes 1-7. ResponderCipher applies the same
             // steps in reverse order, so each function undoes the other.
-            byte original, t3;
+            byte original, index;
             var iv = new byte[] { 0xEE, 0xE9, 0x87 };
             var encrypted = new byte[8];
-            var m_keyStream = new byte[8];
 
             var id_low = (byte)(id & 0xFF);
             var id_high = (byte)(id >> 8);
 
             // Input shorter than 8 bytes is zero-padded, and bytes past the eighth are ignored.
-            Array.Copy(test, encrypted, Math.Min(test.Length, m_keyStream.Length));
+            Array.Copy(plain, encrypted, Math.Min(plain.Length, encrypted.Length));
 
-            for (t3 = 1; t3 <= 7; t3++)
+            for (index = 1; index <= 7; index++)
             {
-                original = encrypted[t3];
+                original = encrypted[index];
 
                 // encrypted is overwritten in place, so this tests the previous byte's output. For
-                // t3 = 1 it tests byte 0, which never changes.
-                if ((encrypted[t3 - 1] & 2) == 2)
+                // index = 1 it tests byte 0, which never changes.
+                if ((encrypted[index - 1] & 2) == 2)
                 {
-                    switch (t3)
+                    switch (index)
                     {
                         case 1:
                             {
@@ -495,7 +494,7 @@ namespace App.Profiles
                 original ^= encrypted[0];
                 original ^= id_low;
 
-                encrypted[t3] = original;
+                encrypted[index] = original;
             }
 
             return encrypted;
@@ -506,28 +505,27 @@ namespace App.Profiles
         /// </summary>
         private static byte[] ResponderCipher(UInt16 id, byte[] data)
         {
-            byte original, t3;
+            byte original, index;
             var iv = new byte[] { 0xEE, 0xE9, 0x87 };
             var decrypted = new byte[8];
-            var m_keyStream = new byte[8];
 
             var id_low = (byte)(id & 0xFF);
             var id_high = (byte)(id >> 8);
 
-            Array.Copy(data, decrypted, Math.Min(data.Length, m_keyStream.Length));
+            Array.Copy(data, decrypted, Math.Min(data.Length, decrypted.Length));
 
-            for (t3 = 1; t3 <= 7; t3++)
+            for (index = 1; index <= 7; index++)
             {
-                original = decrypted[t3];
+                original = decrypted[index];
 
                 original ^= id_low;
                 original ^= decrypted[0];
 
                 // This tests the untouched input byte. That byte is the same value RequesterCipher
                 // tested, which is what keeps the two ciphers exact inverses.
-                if ((data[t3 - 1] & 2) == 2)
+                if ((data[index - 1] & 2) == 2)
                 {
-                    switch (t3)
+                    switch (index)
                     {
                         case 1:
                             {
@@ -562,7 +560,7 @@ namespace App.Profiles
                     original ^= id_high;
                 }
 
-                decrypted[t3] = original;
+                decrypted[index] = original;
             }
 
             return decrypted;

@@ -63,27 +63,27 @@ namespace App.Profiles
 		{
 			add
 			{
-				CadenceDataEventHandler cadenceDataEventHandler = this.cadenceDataUpdate;
-				CadenceDataEventHandler cadenceDataEventHandler2;
+				CadenceDataEventHandler current = this.cadenceDataUpdate;
+				CadenceDataEventHandler previous;
 				do
 				{
-					cadenceDataEventHandler2 = cadenceDataEventHandler;
-					CadenceDataEventHandler value2 = (CadenceDataEventHandler)Delegate.Combine(cadenceDataEventHandler2, value);
-					cadenceDataEventHandler = Interlocked.CompareExchange<CadenceDataEventHandler>(ref this.cadenceDataUpdate, value2, cadenceDataEventHandler2);
+					previous = current;
+					CadenceDataEventHandler updated = (CadenceDataEventHandler)Delegate.Combine(previous, value);
+					current = Interlocked.CompareExchange<CadenceDataEventHandler>(ref this.cadenceDataUpdate, updated, previous);
 				}
-				while (cadenceDataEventHandler != cadenceDataEventHandler2);
+				while (current != previous);
 			}
 			remove
 			{
-				CadenceDataEventHandler cadenceDataEventHandler = this.cadenceDataUpdate;
-				CadenceDataEventHandler cadenceDataEventHandler2;
+				CadenceDataEventHandler current = this.cadenceDataUpdate;
+				CadenceDataEventHandler previous;
 				do
 				{
-					cadenceDataEventHandler2 = cadenceDataEventHandler;
-					CadenceDataEventHandler value2 = (CadenceDataEventHandler)Delegate.Remove(cadenceDataEventHandler2, value);
-					cadenceDataEventHandler = Interlocked.CompareExchange<CadenceDataEventHandler>(ref this.cadenceDataUpdate, value2, cadenceDataEventHandler2);
+					previous = current;
+					CadenceDataEventHandler updated = (CadenceDataEventHandler)Delegate.Remove(previous, value);
+					current = Interlocked.CompareExchange<CadenceDataEventHandler>(ref this.cadenceDataUpdate, updated, previous);
 				}
-				while (cadenceDataEventHandler != cadenceDataEventHandler2);
+				while (current != previous);
 			}
 		}
 

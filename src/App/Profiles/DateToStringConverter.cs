@@ -10,8 +10,7 @@ namespace App.Profiles
         {
             // Only the date part is formatted, so the time of day is dropped.
             DateTime date = (DateTime)value;
-            string text = date.Date.ToString(StringResources.DecodeString(-2144499049));
-            return text;
+            return date.Date.ToString(StringResources.DecodeString(-2144499049));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -93,8 +93,8 @@ namespace App.Profiles
 			do
 			{
 				previous = current;
-				MuscleOxygenSensor.MuscleOxygenEventHandler value2 = (MuscleOxygenSensor.MuscleOxygenEventHandler)Delegate.Combine(previous, handler);
-				current = Interlocked.CompareExchange<MuscleOxygenSensor.MuscleOxygenEventHandler>(ref this.muscleOxygenUpdate, value2, previous);
+				MuscleOxygenSensor.MuscleOxygenEventHandler updated = (MuscleOxygenSensor.MuscleOxygenEventHandler)Delegate.Combine(previous, handler);
+				current = Interlocked.CompareExchange<MuscleOxygenSensor.MuscleOxygenEventHandler>(ref this.muscleOxygenUpdate, updated, previous);
 			}
 			while (current != previous);
 		}
@@ -106,8 +106,8 @@ namespace App.Profiles
 			do
 			{
 				previous = current;
-				MuscleOxygenSensor.MuscleOxygenEventHandler value2 = (MuscleOxygenSensor.MuscleOxygenEventHandler)Delegate.Remove(previous, handler);
-				current = Interlocked.CompareExchange<MuscleOxygenSensor.MuscleOxygenEventHandler>(ref this.muscleOxygenUpdate, value2, previous);
+				MuscleOxygenSensor.MuscleOxygenEventHandler updated = (MuscleOxygenSensor.MuscleOxygenEventHandler)Delegate.Remove(previous, handler);
+				current = Interlocked.CompareExchange<MuscleOxygenSensor.MuscleOxygenEventHandler>(ref this.muscleOxygenUpdate, updated, previous);
 			}
 			while (current != previous);
 		}

@@ -254,9 +254,9 @@ namespace App.Profiles
 				{
 					this.ResetDevices();
 					List<IDeviceBase> list = cadenceServiceDevice.SearchForDevices();
-					foreach (IDeviceBase current in list)
+					foreach (IDeviceBase device in list)
 					{
-						ICadenceService cadenceService = current as ICadenceService;
+						ICadenceService cadenceService = device as ICadenceService;
 						if (cadenceService != null)
 						{
 							this.CadenceServiceDevices.Add(cadenceService);
@@ -319,9 +319,9 @@ namespace App.Profiles
 			{
 				this.ResetDevices();
 				List<IDeviceBase> list = powerServiceDevice.SearchForDevices();
-				foreach (IDeviceBase current in list)
+				foreach (IDeviceBase device in list)
 				{
-					IPowerService powerService = current as IPowerService;
+					IPowerService powerService = device as IPowerService;
 					if (powerService != null)
 					{
 						this.PowerServiceDevices.Add(powerService);
@@ -339,9 +339,9 @@ namespace App.Profiles
 			{
 				this.ResetDevices();
 				List<IDeviceBase> list = speedServiceDevice.SearchForDevices();
-				foreach (IDeviceBase current in list)
+				foreach (IDeviceBase device in list)
 				{
-					ISpeedService speedService = current as ISpeedService;
+					ISpeedService speedService = device as ISpeedService;
 					if (speedService != null)
 					{
 						this.SpeedServiceDevices.Add(speedService);
@@ -358,17 +358,17 @@ namespace App.Profiles
 		/// </summary>
 		public void ResetDevices()
 		{
-			foreach (IDeviceBase current in this.PowerServiceDevices)
+			foreach (IDeviceBase device in this.PowerServiceDevices)
 			{
-				current.Dispose();
+				device.Dispose();
 			}
-			foreach (IDeviceBase current2 in this.SpeedServiceDevices)
+			foreach (IDeviceBase device in this.SpeedServiceDevices)
 			{
-				current2.Dispose();
+				device.Dispose();
 			}
-			foreach (IDeviceBase current3 in this.CadenceServiceDevices)
+			foreach (IDeviceBase device in this.CadenceServiceDevices)
 			{
-				current3.Dispose();
+				device.Dispose();
 			}
 			this.PowerServiceDevices.Clear();
 			this.CadenceServiceDevices.Clear();
@@ -401,12 +401,12 @@ namespace App.Profiles
 			if (this.selectedBikeProfile.Name != this.copyOfSelectedBikeProfile.Name)
 			{
 				string destFileName = AppPaths.dataRoot + StringResources.DecodeString(-2144489857) + this.copyOfSelectedBikeProfile.Name + StringResources.DecodeString(-2144489968);
-				string text = AppPaths.dataRoot + StringResources.DecodeString(-2144489857) + this.selectedBikeProfile.Name + StringResources.DecodeString(-2144489968);
-				if (System.IO.File.Exists(text))
+				string sourceFileName = AppPaths.dataRoot + StringResources.DecodeString(-2144489857) + this.selectedBikeProfile.Name + StringResources.DecodeString(-2144489968);
+				if (System.IO.File.Exists(sourceFileName))
 				{
 					try
 					{
-						System.IO.File.Move(text, destFileName);
+						System.IO.File.Move(sourceFileName, destFileName);
 					}
 					catch (IOException moveException)
 					{

@@ -16,7 +16,7 @@ using Properties = VelvaVo.Properties;
 
 namespace App.Profiles
 {
-    public sealed class WorkoutDefintionsViewModel : ViewModelBase2
+    public sealed class WorkoutDefintionsViewModel : ActionViewModelBase
     {
         List<TrainingPlan> trainingPlans = new List<TrainingPlan>();
 
@@ -376,12 +376,12 @@ namespace App.Profiles
 
             // The selection can be a plan entry wrapped in WorkoutItemViewModel or a plain
             // Workout from the list. If it is neither, CurrentWorkout keeps its previous value.
-            var wd = SelectedWorkout as WorkoutItemViewModel;
+            var plan1 = SelectedWorkout as WorkoutItemViewModel;
             var blk = SelectedWorkout as Workout;
 
-            if (wd != null)
+            if (plan1 != null)
             {
-                AppPaths.Instance.CurrentWorkout = wd.Workout;
+                AppPaths.Instance.CurrentWorkout = plan1.Workout;
                 AppLogger.Log("loaded start of workout def");
             }
             else if (blk != null)
@@ -419,53 +419,53 @@ namespace App.Profiles
         {
             // Each week gets its number and then seven workout entries; null leaves that entry
             // empty.
-            var wd = new TrainingPlan("Sam Porter", "CAT1; 8-Week Training Program");
-            wd.Weeks.Add( new TrainingWeekViewModel(1, null, GetWorkout( "Long Endurance (Current endurance:W > 95% FTP)" ), null, GetWorkout( "Base 2.2 160% x 2min" ), null, GetWorkout("VO2 Max ( Cruise Right )"), null ));
-            wd.Weeks.Add( new TrainingWeekViewModel(2, null, GetWorkout(StringResources.DecodeString(-2144483649)), null, GetWorkout(StringResources.DecodeString(-2144470705)), null, GetWorkout(StringResources.DecodeString(-2144470692)), null ));
-            wd.Weeks.Add( new TrainingWeekViewModel(3, null, GetWorkout(StringResources.DecodeString(-2144470670)), null, GetWorkout(StringResources.DecodeString(-2144470782)), null, GetWorkout(StringResources.DecodeString(-2144470771)), null ));
-            wd.Weeks.Add( new TrainingWeekViewModel(4, null, GetWorkout(StringResources.DecodeString(-2144470759)), null, GetWorkout(StringResources.DecodeString(-2144470745)), null, GetWorkout(StringResources.DecodeString(-2144470732)), null ));
+            var plan1 = new TrainingPlan("Sam Porter", "CAT1; 8-Week Training Program");
+            plan1.Weeks.Add( new TrainingWeekViewModel(1, null, GetWorkout( "Long Endurance (Current endurance:W > 95% FTP)" ), null, GetWorkout( "Base 2.2 160% x 2min" ), null, GetWorkout("VO2 Max ( Cruise Right )"), null ));
+            plan1.Weeks.Add( new TrainingWeekViewModel(2, null, GetWorkout(StringResources.DecodeString(-2144483649)), null, GetWorkout(StringResources.DecodeString(-2144470705)), null, GetWorkout(StringResources.DecodeString(-2144470692)), null ));
+            plan1.Weeks.Add( new TrainingWeekViewModel(3, null, GetWorkout(StringResources.DecodeString(-2144470670)), null, GetWorkout(StringResources.DecodeString(-2144470782)), null, GetWorkout(StringResources.DecodeString(-2144470771)), null ));
+            plan1.Weeks.Add( new TrainingWeekViewModel(4, null, GetWorkout(StringResources.DecodeString(-2144470759)), null, GetWorkout(StringResources.DecodeString(-2144470745)), null, GetWorkout(StringResources.DecodeString(-2144470732)), null ));
 
-            var wd2 = new TrainingPlan(StringResources.DecodeString(-2144470590), StringResources.DecodeString(-2144470577));
-            wd2.Weeks.Add(new TrainingWeekViewModel(1, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)"), null, GetWorkout("Base 2.2 160% x 2min"), null, GetWorkout(StringResources.DecodeString(-2144470952)), null));
-            wd2.Weeks.Add(new TrainingWeekViewModel(2, null, GetWorkout(StringResources.DecodeString(-2144470934)), null, GetWorkout(StringResources.DecodeString(-2144470922)), null, GetWorkout(StringResources.DecodeString(-2144470771)), null));
-            wd2.Weeks.Add(new TrainingWeekViewModel(3, null, GetWorkout(StringResources.DecodeString(-2144471034)), null, GetWorkout(StringResources.DecodeString(-2144471018)), null, GetWorkout(StringResources.DecodeString(-2144471007)), GetWorkout(StringResources.DecodeString(-2144470984))));
-            wd2.Weeks.Add(new TrainingWeekViewModel(4, null, GetWorkout(StringResources.DecodeString(-2144470837)), null, GetWorkout(StringResources.DecodeString(-2144470745)), null, GetWorkout(StringResources.DecodeString(-2144470732)), null));
+            var plan2 = new TrainingPlan(StringResources.DecodeString(-2144470590), StringResources.DecodeString(-2144470577));
+            plan2.Weeks.Add(new TrainingWeekViewModel(1, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)"), null, GetWorkout("Base 2.2 160% x 2min"), null, GetWorkout(StringResources.DecodeString(-2144470952)), null));
+            plan2.Weeks.Add(new TrainingWeekViewModel(2, null, GetWorkout(StringResources.DecodeString(-2144470934)), null, GetWorkout(StringResources.DecodeString(-2144470922)), null, GetWorkout(StringResources.DecodeString(-2144470771)), null));
+            plan2.Weeks.Add(new TrainingWeekViewModel(3, null, GetWorkout(StringResources.DecodeString(-2144471034)), null, GetWorkout(StringResources.DecodeString(-2144471018)), null, GetWorkout(StringResources.DecodeString(-2144471007)), GetWorkout(StringResources.DecodeString(-2144470984))));
+            plan2.Weeks.Add(new TrainingWeekViewModel(4, null, GetWorkout(StringResources.DecodeString(-2144470837)), null, GetWorkout(StringResources.DecodeString(-2144470745)), null, GetWorkout(StringResources.DecodeString(-2144470732)), null));
 
-            var wd3 = new TrainingPlan(StringResources.DecodeString(-2144470825), StringResources.DecodeString(-2144470816));
-            wd3.Weeks.Add(new TrainingWeekViewModel(1, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)"), null, GetWorkout(StringResources.DecodeString(-2144470922)), null, GetWorkout(StringResources.DecodeString(-2144470771)), null));
-            wd3.Weeks.Add(new TrainingWeekViewModel(2, null, GetWorkout(StringResources.DecodeString(-2144471034)), null, GetWorkout(StringResources.DecodeString(-2144470230)), null, GetWorkout(StringResources.DecodeString(-2144471007)), GetWorkout(StringResources.DecodeString(-2144470984))));
-            wd3.Weeks.Add(new TrainingWeekViewModel(3, null, GetWorkout(StringResources.DecodeString(-2144470219)), null, GetWorkout(StringResources.DecodeString(-2144471018)), null, GetWorkout(StringResources.DecodeString(-2144470079)), GetWorkout("Base 2.2 160% x 2min")));
-            wd3.Weeks.Add(new TrainingWeekViewModel(4, null, GetWorkout(StringResources.DecodeString(-2144470837)), null, GetWorkout(StringResources.DecodeString(-2144470745)), null, GetWorkout(StringResources.DecodeString(-2144470732)), null));
+            var plan3 = new TrainingPlan(StringResources.DecodeString(-2144470825), StringResources.DecodeString(-2144470816));
+            plan3.Weeks.Add(new TrainingWeekViewModel(1, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)"), null, GetWorkout(StringResources.DecodeString(-2144470922)), null, GetWorkout(StringResources.DecodeString(-2144470771)), null));
+            plan3.Weeks.Add(new TrainingWeekViewModel(2, null, GetWorkout(StringResources.DecodeString(-2144471034)), null, GetWorkout(StringResources.DecodeString(-2144470230)), null, GetWorkout(StringResources.DecodeString(-2144471007)), GetWorkout(StringResources.DecodeString(-2144470984))));
+            plan3.Weeks.Add(new TrainingWeekViewModel(3, null, GetWorkout(StringResources.DecodeString(-2144470219)), null, GetWorkout(StringResources.DecodeString(-2144471018)), null, GetWorkout(StringResources.DecodeString(-2144470079)), GetWorkout("Base 2.2 160% x 2min")));
+            plan3.Weeks.Add(new TrainingWeekViewModel(4, null, GetWorkout(StringResources.DecodeString(-2144470837)), null, GetWorkout(StringResources.DecodeString(-2144470745)), null, GetWorkout(StringResources.DecodeString(-2144470732)), null));
 
-            var wd4 = new TrainingPlan(StringResources.DecodeString(-2144470067), StringResources.DecodeString(-2144470020));
-            wd4.Weeks.Add(new TrainingWeekViewModel(0, null, null, null, null, null, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)")));
-            wd4.Weeks.Add(new TrainingWeekViewModel(1, null, GetWorkout(StringResources.DecodeString(-2144470461)), null, GetWorkout(StringResources.DecodeString(-2144470443)), null, null, GetWorkout(StringResources.DecodeString(-2144470426))));
-            wd4.Weeks.Add(new TrainingWeekViewModel(2, null, GetWorkout(StringResources.DecodeString(-2144470461)), null, GetWorkout(StringResources.DecodeString(-2144470443)), null, null, GetWorkout(StringResources.DecodeString(-2144470934))));
-            wd4.Weeks.Add(new TrainingWeekViewModel(3, null, GetWorkout(StringResources.DecodeString(-2144470405)), null, GetWorkout(StringResources.DecodeString(-2144470513)), null, null, GetWorkout(StringResources.DecodeString(-2144470922))));
-            wd4.Weeks.Add(new TrainingWeekViewModel(4, null, GetWorkout(StringResources.DecodeString(-2144470405)), null, GetWorkout(StringResources.DecodeString(-2144470513)), null, null, GetWorkout(StringResources.DecodeString(-2144470426))));
-            wd4.Weeks.Add(new TrainingWeekViewModel(5, null, GetWorkout(StringResources.DecodeString(-2144470494)), null, GetWorkout(StringResources.DecodeString(-2144470476)), null, null, GetWorkout(StringResources.DecodeString(-2144470934))));
-            wd4.Weeks.Add(new TrainingWeekViewModel(6, null, GetWorkout(StringResources.DecodeString(-2144470494)), null, GetWorkout(StringResources.DecodeString(-2144470476)), null, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)")));
+            var plan4 = new TrainingPlan(StringResources.DecodeString(-2144470067), StringResources.DecodeString(-2144470020));
+            plan4.Weeks.Add(new TrainingWeekViewModel(0, null, null, null, null, null, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)")));
+            plan4.Weeks.Add(new TrainingWeekViewModel(1, null, GetWorkout(StringResources.DecodeString(-2144470461)), null, GetWorkout(StringResources.DecodeString(-2144470443)), null, null, GetWorkout(StringResources.DecodeString(-2144470426))));
+            plan4.Weeks.Add(new TrainingWeekViewModel(2, null, GetWorkout(StringResources.DecodeString(-2144470461)), null, GetWorkout(StringResources.DecodeString(-2144470443)), null, null, GetWorkout(StringResources.DecodeString(-2144470934))));
+            plan4.Weeks.Add(new TrainingWeekViewModel(3, null, GetWorkout(StringResources.DecodeString(-2144470405)), null, GetWorkout(StringResources.DecodeString(-2144470513)), null, null, GetWorkout(StringResources.DecodeString(-2144470922))));
+            plan4.Weeks.Add(new TrainingWeekViewModel(4, null, GetWorkout(StringResources.DecodeString(-2144470405)), null, GetWorkout(StringResources.DecodeString(-2144470513)), null, null, GetWorkout(StringResources.DecodeString(-2144470426))));
+            plan4.Weeks.Add(new TrainingWeekViewModel(5, null, GetWorkout(StringResources.DecodeString(-2144470494)), null, GetWorkout(StringResources.DecodeString(-2144470476)), null, null, GetWorkout(StringResources.DecodeString(-2144470934))));
+            plan4.Weeks.Add(new TrainingWeekViewModel(6, null, GetWorkout(StringResources.DecodeString(-2144470494)), null, GetWorkout(StringResources.DecodeString(-2144470476)), null, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)")));
 
-            var wd5 = new TrainingPlan(StringResources.DecodeString(-2144470325), StringResources.DecodeString(-2144470281));
-            wd5.Weeks.Add(new TrainingWeekViewModel(1, null, null, GetWorkout(StringResources.DecodeString(-2144469692)), null, null, GetWorkout(StringResources.DecodeString(-2144469669)), GetWorkout(StringResources.DecodeString(-2144469650))));
-            wd5.Weeks.Add(new TrainingWeekViewModel(2, null, null, GetWorkout(StringResources.DecodeString(-2144469635)), null, null, GetWorkout(StringResources.DecodeString(-2144469744)), GetWorkout(StringResources.DecodeString(-2144469721))));
-            wd5.Weeks.Add(new TrainingWeekViewModel(3, null, null, GetWorkout(StringResources.DecodeString(-2144469702)), null, null, GetWorkout(StringResources.DecodeString(-2144469559)), null));
-            wd5.Weeks.Add(new TrainingWeekViewModel(4, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)"), null, null, null, GetWorkout(StringResources.DecodeString(-2144469540)), GetWorkout(StringResources.DecodeString(-2144469517))));
-            wd5.Weeks.Add(new TrainingWeekViewModel(5, null, null, GetWorkout(StringResources.DecodeString(-2144469626)), null, null, GetWorkout(StringResources.DecodeString(-2144469611)), GetWorkout(StringResources.DecodeString(-2144469592))));
-            wd5.Weeks.Add(new TrainingWeekViewModel(6, null, null, GetWorkout(StringResources.DecodeString(-2144469569)), null, null, GetWorkout(StringResources.DecodeString(-2144469934)), null));
-            wd5.Weeks.Add(new TrainingWeekViewModel(7, null, null, GetWorkout(StringResources.DecodeString(-2144469919)), null, null, GetWorkout(StringResources.DecodeString(-2144469900)), GetWorkout(StringResources.DecodeString(-2144470005))));
-            wd5.Weeks.Add(new TrainingWeekViewModel(8, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)"), null, null, null, GetWorkout(StringResources.DecodeString(-2144469986)), GetWorkout(StringResources.DecodeString(-2144469971))));
-            wd5.Weeks.Add(new TrainingWeekViewModel(9, null, null, GetWorkout(StringResources.DecodeString(-2144469824)), null, null, GetWorkout(StringResources.DecodeString(-2144469801)), null));
-            wd5.Weeks.Add(new TrainingWeekViewModel(10, null, GetWorkout(StringResources.DecodeString(-2144469782)), null, null, null, GetWorkout(StringResources.DecodeString(-2144469767)), GetWorkout(StringResources.DecodeString(-2144469876))));
-            wd5.Weeks.Add(new TrainingWeekViewModel(11, null, GetWorkout(StringResources.DecodeString(-2144469853)), null, null, null, GetWorkout(StringResources.DecodeString(-2144469834)), null));
-            wd5.Weeks.Add(new TrainingWeekViewModel(12, null, GetWorkout(StringResources.DecodeString(-2144469179)), null, GetWorkout(StringResources.DecodeString(-2144469160)), GetWorkout(StringResources.DecodeString(-2144469137)), null, null));
+            var plan5 = new TrainingPlan(StringResources.DecodeString(-2144470325), StringResources.DecodeString(-2144470281));
+            plan5.Weeks.Add(new TrainingWeekViewModel(1, null, null, GetWorkout(StringResources.DecodeString(-2144469692)), null, null, GetWorkout(StringResources.DecodeString(-2144469669)), GetWorkout(StringResources.DecodeString(-2144469650))));
+            plan5.Weeks.Add(new TrainingWeekViewModel(2, null, null, GetWorkout(StringResources.DecodeString(-2144469635)), null, null, GetWorkout(StringResources.DecodeString(-2144469744)), GetWorkout(StringResources.DecodeString(-2144469721))));
+            plan5.Weeks.Add(new TrainingWeekViewModel(3, null, null, GetWorkout(StringResources.DecodeString(-2144469702)), null, null, GetWorkout(StringResources.DecodeString(-2144469559)), null));
+            plan5.Weeks.Add(new TrainingWeekViewModel(4, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)"), null, null, null, GetWorkout(StringResources.DecodeString(-2144469540)), GetWorkout(StringResources.DecodeString(-2144469517))));
+            plan5.Weeks.Add(new TrainingWeekViewModel(5, null, null, GetWorkout(StringResources.DecodeString(-2144469626)), null, null, GetWorkout(StringResources.DecodeString(-2144469611)), GetWorkout(StringResources.DecodeString(-2144469592))));
+            plan5.Weeks.Add(new TrainingWeekViewModel(6, null, null, GetWorkout(StringResources.DecodeString(-2144469569)), null, null, GetWorkout(StringResources.DecodeString(-2144469934)), null));
+            plan5.Weeks.Add(new TrainingWeekViewModel(7, null, null, GetWorkout(StringResources.DecodeString(-2144469919)), null, null, GetWorkout(StringResources.DecodeString(-2144469900)), GetWorkout(StringResources.DecodeString(-2144470005))));
+            plan5.Weeks.Add(new TrainingWeekViewModel(8, null, GetWorkout("Long Endurance (Current endurance:W > 95% FTP)"), null, null, null, GetWorkout(StringResources.DecodeString(-2144469986)), GetWorkout(StringResources.DecodeString(-2144469971))));
+            plan5.Weeks.Add(new TrainingWeekViewModel(9, null, null, GetWorkout(StringResources.DecodeString(-2144469824)), null, null, GetWorkout(StringResources.DecodeString(-2144469801)), null));
+            plan5.Weeks.Add(new TrainingWeekViewModel(10, null, GetWorkout(StringResources.DecodeString(-2144469782)), null, null, null, GetWorkout(StringResources.DecodeString(-2144469767)), GetWorkout(StringResources.DecodeString(-2144469876))));
+            plan5.Weeks.Add(new TrainingWeekViewModel(11, null, GetWorkout(StringResources.DecodeString(-2144469853)), null, null, null, GetWorkout(StringResources.DecodeString(-2144469834)), null));
+            plan5.Weeks.Add(new TrainingWeekViewModel(12, null, GetWorkout(StringResources.DecodeString(-2144469179)), null, GetWorkout(StringResources.DecodeString(-2144469160)), GetWorkout(StringResources.DecodeString(-2144469137)), null, null));
 
             // Plans appear in the order they are added here.
-            this.trainingPlans.Add(wd);
-            this.trainingPlans.Add(wd2);
-            this.trainingPlans.Add(wd3);
-            this.trainingPlans.Add(wd4);
-            this.trainingPlans.Add(wd5);
+            this.trainingPlans.Add(plan1);
+            this.trainingPlans.Add(plan2);
+            this.trainingPlans.Add(plan3);
+            this.trainingPlans.Add(plan4);
+            this.trainingPlans.Add(plan5);
         }
 
         /// <summary>

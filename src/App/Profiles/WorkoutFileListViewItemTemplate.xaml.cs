@@ -44,7 +44,7 @@ namespace App.Profiles
 
         private void OnActionButtonClick(object sender, RoutedEventArgs e)
         {
-            viewModel.RaiseAction(this, new ViewModelBase2.ActionEventArgs(StringResources.DecodeString(-2144483978)));
+            viewModel.RaiseAction(this, new ActionViewModelBase.ActionEventArgs(StringResources.DecodeString(-2144483978)));
         }
 
         private void OnStartWorkoutClick(object sender, RoutedEventArgs e)

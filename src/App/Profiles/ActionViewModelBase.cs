@@ -6,7 +6,7 @@ namespace App.Profiles
     /// <summary>
     /// A view model that asks its host for actions, such as closing the screen it is bound to.
     /// </summary>
-    public class ViewModelBase2 : ViewModelBase
+    public class ActionViewModelBase : ViewModelBase
     {
         public sealed class ActionEventArgs : EventArgs
         {
