@@ -200,9 +200,9 @@ namespace App.Profiles
         /// Changing the flag only takes effect through a full reconnect, which builds new channel
         /// settings.
         /// </summary>
-        public void SetLowPriorityMode(bool enableBackgroundSCanning)
+        public void SetLowPriorityMode(bool enableBackgroundScanning)
         {
-            this.enableBackgroundScanning = enableBackgroundSCanning;
+            this.enableBackgroundScanning = enableBackgroundScanning;
             // The old channel is released first, or its pages would be decoded twice.
             if (ChannelSettings != null)
             {

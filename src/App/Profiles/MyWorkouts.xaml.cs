@@ -460,7 +460,6 @@ namespace App.Profiles
                     while ((line = sr.ReadLine()) != null)
                     {
                         line = line.Replace(",", "");
-                        line = line.Replace(",", "");
                         line = line.Replace("%", "");
 
                         string[] splitLine = line.Split(lineSplitter);
@@ -469,10 +468,10 @@ namespace App.Profiles
                     }
                 }
             }
-            catch (Exception exDoNotCare)
+            catch (Exception readException)
             {
                 // A file that can't be read leaves the current workout as it was.
-                MessageDialogs.ShowMessage(exDoNotCare.Message);
+                MessageDialogs.ShowMessage(readException.Message);
                 return;
             }
 

@@ -11,9 +11,9 @@ namespace App.Profiles {
             // Negative numbers or values above 65535 throw; a null value or parameter converts to
             // zero.
             var val = System.Convert.ToUInt16(value);
-            var subval = System.Convert.ToUInt16(parameter);
+            var threshold = System.Convert.ToUInt16(parameter);
             // A level equal to the threshold stays visible, e.g. level 3 with threshold 3.
-            if (subval > val) return System.Windows.Visibility.Collapsed;
+            if (threshold > val) return System.Windows.Visibility.Collapsed;
             return System.Windows.Visibility.Visible;
         }
 

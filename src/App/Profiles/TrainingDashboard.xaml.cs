@@ -849,11 +849,11 @@ namespace App.Profiles
 
             UInt32 intervalIterator = 1; // Interval 0 is rest          
             Double previousTargetPercentage = 0.0;
-            foreach (ObservableObject anywhereComponent in intervals)
+            foreach (ObservableObject item in intervals)
             {                
                 // Items that are neither a WorkoutInterval nor an IntervalBlock add nothing.
-                WorkoutInterval interval = anywhereComponent as WorkoutInterval;
-                IntervalBlock warmup = anywhereComponent as IntervalBlock;
+                WorkoutInterval interval = item as WorkoutInterval;
+                IntervalBlock block = item as IntervalBlock;
 
                 if (interval != null)
                 {
@@ -861,14 +861,14 @@ namespace App.Profiles
                     previousTargetPercentage = interval.PercentOfFtp;
                 }
 
-                if (warmup != null)
+                if (block != null)
                 {
                     // A block's inner intervals are repeated Iterations times, and every repeat
                     // gets new interval numbers: 3 inner intervals × 2 iterations use 6 numbers.
                     // An Iterations of 0 or less adds nothing.
-                    for(Int32 i = warmup.Iterations; i > 0; i--)
+                    for(Int32 i = block.Iterations; i > 0; i--)
                     {
-                        foreach (WorkoutInterval inner in warmup.IntervalArray)
+                        foreach (WorkoutInterval inner in block.IntervalArray)
                         {
                             CalculateTargetPower(inner, previousTargetPercentage, intervalIterator++);                              
                             previousTargetPercentage = inner.PercentOfFtp;

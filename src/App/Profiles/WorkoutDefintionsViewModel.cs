@@ -376,17 +376,17 @@ namespace App.Profiles
 
             // The selection can be a plan entry wrapped in WorkoutItemViewModel or a plain
             // Workout from the list. If it is neither, CurrentWorkout keeps its previous value.
-            var plan1 = SelectedWorkout as WorkoutItemViewModel;
-            var blk = SelectedWorkout as Workout;
+            var planItem = SelectedWorkout as WorkoutItemViewModel;
+            var listWorkout = SelectedWorkout as Workout;
 
-            if (plan1 != null)
+            if (planItem != null)
             {
-                AppPaths.Instance.CurrentWorkout = plan1.Workout;
+                AppPaths.Instance.CurrentWorkout = planItem.Workout;
                 AppLogger.Log("loaded start of workout def");
             }
-            else if (blk != null)
+            else if (listWorkout != null)
             {
-                AppPaths.Instance.CurrentWorkout = blk;
+                AppPaths.Instance.CurrentWorkout = listWorkout;
             }
 
             int numAntChannels, numAntSensors;
