@@ -303,7 +303,7 @@ namespace VelvaVo.TrainingPeaksWebServices {
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logPulseCompletedHandler;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> hoursSleptHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logHoursSleptCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSleepQualityCompletedHandler;
 
@@ -311,31 +311,29 @@ namespace VelvaVo.TrainingPeaksWebServices {
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logTimeAwakeCompletedHandler;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> lightSleepHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logTimeInLightSleepCompletedHandler;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> deepSleepHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logTimeInDeepSleepCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logTimeInREMSleepCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logZQScoreCompletedHandler;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> fatigueHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logFatigueCompletedHandler;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> appetiteHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logAppetiteCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSicknessCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSorenessCompletedHandler;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> injuryHandler;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logInjuryCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logMenstruationCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logUrineColorCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logStepsCompletedHandler;
-
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSkinFoldCompletedHandler;
 
         private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSPO2CompletedHandler;
 

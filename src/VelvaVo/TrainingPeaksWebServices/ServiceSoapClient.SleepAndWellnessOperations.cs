@@ -83,16 +83,17 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// Runs on the captured synchronization context once the call ends. If lightSleepHandler is
-        /// not set, the outcome, including any Error, is dropped without notice.
+        /// Runs on the captured synchronization context once the call ends. If
+        /// logTimeInLightSleepCompletedHandler is not set, the outcome, including any Error, is
+        /// dropped without notice.
         /// </summary>
         private void OnLogTimeInLightSleepCompleted(object state) {
-            if ((this.lightSleepHandler != null)) {
+            if ((this.logTimeInLightSleepCompletedHandler != null)) {
                 // state is the InvokeAsyncCompletedEventArgs built by ClientBase for this
                 // operation. Only Error, Cancelled and UserState are carried over, since there are
                 // no results to pass on.
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.lightSleepHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.logTimeInLightSleepCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -164,13 +165,13 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// Raises deepSleepHandler only when one is attached. Without one, a failed call goes
-        /// unseen.
+        /// Raises logTimeInDeepSleepCompletedHandler only when one is attached. Without one, a
+        /// failed call goes unseen.
         /// </summary>
         private void OnLogTimeInDeepSleepCompleted(object state) {
-            if ((this.deepSleepHandler != null)) {
+            if ((this.logTimeInDeepSleepCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.deepSleepHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.logTimeInDeepSleepCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -374,12 +375,12 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// Reports to fatigueHandler when set. Otherwise the outcome is discarded.
+        /// Reports to logFatigueCompletedHandler when set. Otherwise the outcome is discarded.
         /// </summary>
         private void OnLogFatigueCompleted(object state) {
-            if ((this.fatigueHandler != null)) {
+            if ((this.logFatigueCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.fatigueHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.logFatigueCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -439,12 +440,13 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// appetiteHandler is the only listener notified. A missing handler hides errors.
+        /// logAppetiteCompletedHandler is the only listener notified. A missing handler hides
+        /// errors.
         /// </summary>
         private void OnLogAppetiteCompleted(object state) {
-            if ((this.appetiteHandler != null)) {
+            if ((this.logAppetiteCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.appetiteHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.logAppetiteCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -635,12 +637,12 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// Notifies injuryHandler only when attached. Otherwise failures pass silently.
+        /// Notifies logInjuryCompletedHandler only when attached. Otherwise failures pass silently.
         /// </summary>
         private void OnLogInjuryCompleted(object state) {
-            if ((this.injuryHandler != null)) {
+            if ((this.logInjuryCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.injuryHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.logInjuryCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -1,10 +1,9 @@
 namespace VelvaVo.TrainingPeaksWebServices {
     public partial class ServiceSoapClient : System.ServiceModel.ClientBase<ServiceSoap>, ServiceSoap {
         /// <summary>
-        /// Backs LogSkinFoldCompleted. Despite the on prefix, this is a field holding the handler
-        /// list and not a method that raises the event.
+        /// Backs LogSkinFoldCompleted.
         /// </summary>
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> onLogSkinFoldCompleted;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> logSkinFoldCompletedHandler;
 
         
         /// <summary>
@@ -69,28 +68,29 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// LogHoursSleptCompleted keeps its handlers in hoursSleptHandler. Add and remove repeat
-        /// the compare-and-swap loop of LogPulseCompleted, and both must name that same field.
+        /// LogHoursSleptCompleted keeps its handlers in logHoursSleptCompletedHandler. Add and
+        /// remove repeat the compare-and-swap loop of LogPulseCompleted, and both must name that
+        /// same field.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogHoursSleptCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.hoursSleptHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logHoursSleptCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withAdded = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.hoursSleptHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logHoursSleptCompletedHandler,
                                                                              withAdded,
                                                                              inValue);
                 } while ((comparand != inValue));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.hoursSleptHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logHoursSleptCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withRemoved = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.hoursSleptHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logHoursSleptCompletedHandler,
                                                                              withRemoved,
                                                                              inValue);
                 } while ((comparand != inValue));
@@ -186,28 +186,28 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// LogTimeInLightSleepCompleted is backed by lightSleepHandler rather than a field named
-        /// after the event. When renaming, keep the add and remove references in step.
+        /// LogTimeInLightSleepCompleted is backed by logTimeInLightSleepCompletedHandler. When
+        /// renaming, keep the add and remove references in step.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogTimeInLightSleepCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.lightSleepHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logTimeInLightSleepCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withAdded = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.lightSleepHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logTimeInLightSleepCompletedHandler,
                                                                              withAdded,
                                                                              inValue);
                 } while ((comparand != inValue));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.lightSleepHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logTimeInLightSleepCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withRemoved = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.lightSleepHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logTimeInLightSleepCompletedHandler,
                                                                              withRemoved,
                                                                              inValue);
                 } while ((comparand != inValue));
@@ -215,28 +215,28 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// LogTimeInDeepSleepCompleted is backed by deepSleepHandler, and the same rule applies as
-        /// for the light-sleep event: both accessors must stay on one field.
+        /// LogTimeInDeepSleepCompleted is backed by logTimeInDeepSleepCompletedHandler, and the
+        /// same rule applies as for the light-sleep event: both accessors must stay on one field.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogTimeInDeepSleepCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.deepSleepHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logTimeInDeepSleepCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withAdded = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.deepSleepHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logTimeInDeepSleepCompletedHandler,
                                                                              withAdded,
                                                                              inValue);
                 } while ((comparand != inValue));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.deepSleepHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logTimeInDeepSleepCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withRemoved = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.deepSleepHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logTimeInDeepSleepCompletedHandler,
                                                                              withRemoved,
                                                                              inValue);
                 } while ((comparand != inValue));
@@ -302,28 +302,28 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// LogFatigueCompleted is backed by fatigueHandler. The field stays null until the first
-        /// non-null handler is added and returns to null once the last one is removed.
+        /// LogFatigueCompleted is backed by logFatigueCompletedHandler. The field stays null until
+        /// the first non-null handler is added and returns to null once the last one is removed.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogFatigueCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.fatigueHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logFatigueCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withAdded = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.fatigueHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logFatigueCompletedHandler,
                                                                              withAdded,
                                                                              inValue);
                 } while ((comparand != inValue));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.fatigueHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logFatigueCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withRemoved = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.fatigueHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logFatigueCompletedHandler,
                                                                              withRemoved,
                                                                              inValue);
                 } while ((comparand != inValue));
@@ -331,27 +331,28 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// LogAppetiteCompleted is backed by appetiteHandler and uses the same lock-free accessors.
+        /// LogAppetiteCompleted is backed by logAppetiteCompletedHandler and uses the same
+        /// lock-free accessors.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogAppetiteCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.appetiteHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logAppetiteCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withAdded = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.appetiteHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logAppetiteCompletedHandler,
                                                                              withAdded,
                                                                              inValue);
                 } while ((comparand != inValue));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.appetiteHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logAppetiteCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withRemoved = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.appetiteHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logAppetiteCompletedHandler,
                                                                              withRemoved,
                                                                              inValue);
                 } while ((comparand != inValue));
@@ -416,27 +417,28 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// LogInjuryCompleted is backed by injuryHandler, and both accessors must refer to it.
+        /// LogInjuryCompleted is backed by logInjuryCompletedHandler, and both accessors must refer
+        /// to it.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogInjuryCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.injuryHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logInjuryCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withAdded = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.injuryHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logInjuryCompletedHandler,
                                                                              withAdded,
                                                                              inValue);
                 } while ((comparand != inValue));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.injuryHandler;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logInjuryCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withRemoved = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.injuryHandler,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logInjuryCompletedHandler,
                                                                              withRemoved,
                                                                              inValue);
                 } while ((comparand != inValue));
@@ -531,29 +533,29 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
         
         /// <summary>
-        /// LogSkinFoldCompleted is backed by onLogSkinFoldCompleted. A new accessor copied from
-        /// here must change the field name in all four places it appears: two reads and two
+        /// LogSkinFoldCompleted is backed by logSkinFoldCompletedHandler. A new accessor copied
+        /// from here must change the field name in all four places it appears: two reads and two
         /// exchanges.
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> LogSkinFoldCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.onLogSkinFoldCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logSkinFoldCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withAdded = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.onLogSkinFoldCompleted,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logSkinFoldCompletedHandler,
                                                                              withAdded,
                                                                              inValue);
                 } while ((comparand != inValue));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.onLogSkinFoldCompleted;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.logSkinFoldCompletedHandler;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> comparand = inValue;
                 do {
                     inValue = comparand;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> withRemoved = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(inValue, value)));
-                    comparand = System.Threading.Interlocked.CompareExchange(ref this.onLogSkinFoldCompleted,
+                    comparand = System.Threading.Interlocked.CompareExchange(ref this.logSkinFoldCompletedHandler,
                                                                              withRemoved,
                                                                              inValue);
                 } while ((comparand != inValue));

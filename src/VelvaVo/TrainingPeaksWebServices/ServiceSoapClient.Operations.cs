@@ -521,9 +521,9 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
 
         private void OnLogHoursSleptCompleted(object state) {
-            if ((this.hoursSleptHandler != null)) {
+            if ((this.logHoursSleptCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.hoursSleptHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.logHoursSleptCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
 
@@ -825,9 +825,9 @@ namespace VelvaVo.TrainingPeaksWebServices {
         }
 
         private void OnLogSkinFoldCompleted(object state) {
-            if ((this.onLogSkinFoldCompleted != null)) {
+            if ((this.logSkinFoldCompletedHandler != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.onLogSkinFoldCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.logSkinFoldCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
 
