@@ -19,7 +19,7 @@ public sealed class WorkoutInterval:ObservableObject
 			length=length.Subtract(new TimeSpan(0,0,0,0,length.Milliseconds));
 		}
 		ticks=length.Ticks;
-		this.intervalLength=(double)ticks/600000000.0;
+		this.intervalLength=(double)ticks/TimeSpan.TicksPerMinute;
 		this.percentOfFtp=percentOfFtp;
 		this.transitionType=transitionType;
 		this.description=description;
