@@ -328,26 +328,26 @@ namespace App.Profiles
 
                         // Two previews of the same workout are stored, one at 100×50 and one at
                         // 400×200, as Base64 text.
-                        string xcoords = MyWorkout.RenderPreviewBase64(100, 50);
+                        string thumbnail = MyWorkout.RenderPreviewBase64(100, 50);
                         writer.WriteStartAttribute("Thumbnail");
-                        writer.WriteString(xcoords);
+                        writer.WriteString(thumbnail);
                         writer.WriteEndAttribute();
 
-                        string ycoords = MyWorkout.RenderPreviewBase64(400, 200);
+                        string preview = MyWorkout.RenderPreviewBase64(400, 200);
                         writer.WriteStartAttribute("Preview");
-                        writer.WriteString(ycoords);
+                        writer.WriteString(preview);
                         writer.WriteEndAttribute();
 
-                        foreach (object customInterval in MyWorkout.WorkoutList)
+                        foreach (object item in MyWorkout.WorkoutList)
                         {
-                            var customObject = customInterval as WorkoutInterval;
-                            var reps = customInterval as IntervalBlock;
+                            var step = item as WorkoutInterval;
+                            var reps = item as IntervalBlock;
                             // Top-level steps with a length of zero or less are not written. Steps
                             // inside a repeat are written whatever their length, and items of any
                             // other type are skipped.
-                            if ((customObject != null) && (customObject.IntervalLength > 0))
+                            if ((step != null) && (step.IntervalLength > 0))
                             {
-                                WriteBlock(customObject, writer);
+                                WriteBlock(step, writer);
                             }
                             else if (reps != null)
                             {
@@ -708,8 +708,8 @@ namespace App.Profiles
         /// </summary>
         static IntervalBlock FindRepsParent(DependencyObject element)
         {
-            DependencyObject temp = Media.VisualTreeHelper.GetParent(element);
-            FrameworkElement frameworkElement = temp as FrameworkElement;
+            DependencyObject parent = Media.VisualTreeHelper.GetParent(element);
+            FrameworkElement frameworkElement = parent as FrameworkElement;
 
             if (frameworkElement == null) return null;
 
@@ -718,7 +718,7 @@ namespace App.Profiles
                 return frameworkElement.DataContext as IntervalBlock;
             }
 
-            return FindRepsParent(temp);
+            return FindRepsParent(parent);
         }
 
         #endregion
