@@ -17,7 +17,6 @@ namespace App.Profiles
         private void SaveProfileButton_Click(object sender, RoutedEventArgs e)
         {
             ViewModel.SaveSelectedProfile();
-            return;
         }
 
         private void DefaultProfileButton_Click(object sender, RoutedEventArgs e)
@@ -25,7 +24,6 @@ namespace App.Profiles
             // This only replaces the selection, using the same 2.07 m circumference the sensor
             // defaults to; nothing is stored until Save is clicked.
             ViewModel.SelectedBikeProfile = new BikeProfile(StringResources.DecodeString(-2144490373), 2.07);
-            return;
         }
 
         private void DeleteProfileButton_Click(object sender, RoutedEventArgs e)
