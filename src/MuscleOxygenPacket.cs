@@ -6,7 +6,7 @@ public sealed class MuscleOxygenPacket:VelvaVo.Core.ViewModels.ViewModelBase
 	public byte Status;
 	public byte Version;
 	private uint serialNumber;
-	public byte? SecondaryCount;
+	public byte? EventCount;
 	public byte? TertiaryCount;
 	/// <summary>
 	/// Nullable, so a value that was never set stays distinct from zero.

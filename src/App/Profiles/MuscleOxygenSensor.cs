@@ -256,15 +256,15 @@ namespace App.Profiles
 
 		/// <summary>
 		/// Only page 1 fills all three values needed here. A page is accepted when its
-		/// SecondaryCount differs from the stored one and both values are in range. A repeated
+		/// EventCount differs from the stored one and both values are in range. A repeated
 		/// count leaves IsNewMuscleOxygenData unset.
 		/// </summary>
 		private MuscleOxygenDisplayData CalculateMuscleOxygen(MuscleOxygenPacket packet)
 		{
 			MuscleOxygenDisplayData muscleOxygenDisplayData = new MuscleOxygenDisplayData();
-			if (packet.SecondaryCount.HasValue && packet.SaturatedHemoglobinPercentage.HasValue && packet.TotalHemoglobinConcentration.HasValue)
+			if (packet.EventCount.HasValue && packet.SaturatedHemoglobinPercentage.HasValue && packet.TotalHemoglobinConcentration.HasValue)
 			{
-				if (packet.SecondaryCount != this.CurrentMuscleOxygenDeviceData.SecondaryCount)
+				if (packet.EventCount != this.CurrentMuscleOxygenDeviceData.EventCount)
 				{
 					int totalHemoglobin = packet.TotalHemoglobinConcentration.Value;
 					int saturatedHemoglobin = packet.SaturatedHemoglobinPercentage.Value;
@@ -279,7 +279,7 @@ namespace App.Profiles
 						// gives 3.20.
 						muscleOxygenDisplayData.SaturatedHemoglobinPercentage = (double)packet.SaturatedHemoglobinPercentage.Value * 0.1;
 						muscleOxygenDisplayData.TotalHemoglobinConcentration = (double)packet.TotalHemoglobinConcentration.Value * 0.01;
-						this.CurrentMuscleOxygenDeviceData.SecondaryCount = packet.SecondaryCount;
+						this.CurrentMuscleOxygenDeviceData.EventCount = packet.EventCount;
 						this.CurrentMuscleOxygenDeviceData.SaturatedHemoglobinPercentage = packet.SaturatedHemoglobinPercentage;
 						this.CurrentMuscleOxygenDeviceData.TotalHemoglobinConcentration = packet.TotalHemoglobinConcentration;
 					}
@@ -292,38 +292,37 @@ namespace App.Profiles
 		{
 			MuscleOxygenPacket packet = new MuscleOxygenPacket();
 			packet.TimeReceived = timeReceived;
-			MuscleOxygenPacket result = packet;
 			// Values from pages 80 and 81 stay only in this packet, because CalculateMuscleOxygen
 			// reads none of them.
-			int pageNumber = (int)(data[0] & 127);
+			int pageNumber = data[0] & 127;
 			switch (pageNumber)
 			{
 				case 1:
-					result.SecondaryCount = new byte?(data[1]);
-					result.TertiaryCount = new byte?(data[3]);
+					packet.EventCount = new byte?(data[1]);
+					packet.TertiaryCount = new byte?(data[3]);
 					// Page 1 is bit-packed. The total is 12 bits (byte 4 plus the low nibble of
 					// byte 5), and two 10-bit saturation values are split across bytes 5 to 7. For
 					// example, byte 6 = 0x80 and byte 7 = 175 give 2 + 175 * 4 = 702.
-					result.TotalHemoglobinConcentration = new ushort?((ushort)(data[4] + ((data[5] & 15) << 8)));
-					result.PreviousSaturatedHemoglobinPercentage = new ushort?((ushort)(((data[5] & 240) >> 4) + ((data[6] & 63) << 4)));
-					result.SaturatedHemoglobinPercentage = new ushort?((ushort)(((data[6] & 192) >> 6) + (data[7] << 2)));
+					packet.TotalHemoglobinConcentration = new ushort?((ushort)(data[4] + ((data[5] & 15) << 8)));
+					packet.PreviousSaturatedHemoglobinPercentage = new ushort?((ushort)(((data[5] & 240) >> 4) + ((data[6] & 63) << 4)));
+					packet.SaturatedHemoglobinPercentage = new ushort?((ushort)(((data[6] & 192) >> 6) + (data[7] << 2)));
 					break;
 
 				case 80:
-					result.Flags = data[3];
+					packet.Flags = data[3];
 					// Sequence and checksum are read high byte first, unlike the page 81 serial
 					// number, which is low byte first.
-					result.Sequence = (ushort)((data[4] << 8) + data[5]);
-					result.Checksum = (ushort)((data[6] << 8) + data[7]);
+					packet.Sequence = (ushort)((data[4] << 8) + data[5]);
+					packet.Checksum = (ushort)((data[6] << 8) + data[7]);
 					break;
 
 				case 81:
-					result.Status = data[2];
-					result.Version = data[3];
-					result.SerialNumber = (uint)data[4] + ((uint)data[5] << 8) + ((uint)data[6] << 16) + ((uint)data[7] << 24);
+					packet.Status = data[2];
+					packet.Version = data[3];
+					packet.SerialNumber = (uint)data[4] + ((uint)data[5] << 8) + ((uint)data[6] << 16) + ((uint)data[7] << 24);
 					break;
 			}
-			return result;
+			return packet;
 		}
 	}
 }
