@@ -1,8 +1,8 @@
 /// <summary>
-/// A struct, so changing Index on a copy leaves the original unchanged.
+/// A struct, so changing Rank on a copy leaves the original unchanged.
 /// </summary>
 internal struct PendingItem
 {
-    public PointerKind Item;
-    public int Index;
+    public PointerKind Kind;
+    public int Rank;
 }

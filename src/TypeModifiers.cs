@@ -30,22 +30,22 @@ static class TypeModifiers
             {
                 indirections.Push(new PendingItem
                 {
-                    Item = PointerKind.Array,
-                    Index = drilling.GetArrayRank(),
+                    Kind = PointerKind.Array,
+                    Rank = drilling.GetArrayRank(),
                 });
             }
             else if (drilling.IsByRef)
             {
                 indirections.Push(new PendingItem
                 {
-                    Item = PointerKind.ByRef,
+                    Kind = PointerKind.ByRef,
                 });
             }
             else if (drilling.IsPointer)
             {
                 indirections.Push(new PendingItem
                 {
-                    Item = PointerKind.Pointer,
+                    Kind = PointerKind.Pointer,
                 });
             }
             else
@@ -69,15 +69,15 @@ static class TypeModifiers
         while (pointerDrill.Count > 0)
         {
             var indirection = pointerDrill.Pop();
-            switch (indirection.Item)
+            switch (indirection.Kind)
             {
                 case PointerKind.Array:
                     // Rank 1 must use MakeArrayType(), because MakeArrayType(1) gives the
                     // multidimensional T[*] rather than the vector T[].
-                    if (indirection.Index == 1)
+                    if (indirection.Rank == 1)
                         current = current.MakeArrayType();
                     else
-                        current = current.MakeArrayType(indirection.Index);
+                        current = current.MakeArrayType(indirection.Rank);
                     break;
                 case PointerKind.ByRef:
                     current = current.MakeByRefType();
